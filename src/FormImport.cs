@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace QuaviNor
+{
+	public partial class FormImport : Form
+	{
+	}
+}
