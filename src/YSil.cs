@@ -1,6 +1,7 @@
 /*
  * The worker threads: YRunnable is what a thread runs, and YSil is a background thread started
- * from a ThreadStart, which the vocoder window aborts when it closes.
+ * from a ThreadStart, which the vocoder window aborts when it closes and the recorder joins when
+ * it stops.
  */
 using System.Threading;
 
@@ -29,6 +30,11 @@ namespace QuaviNor
         public void Abort()
         {
             thread.Abort();
+        }
+
+        public void Join()
+        {
+            thread.Join();
         }
     }
 }
