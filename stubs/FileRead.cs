@@ -7,6 +7,7 @@
 using System;
 using System.IO;
 using NAudio.Wave;
+using NAudio.Wave.SampleProviders;
 using NLayer;
 
 namespace QuaviNor
