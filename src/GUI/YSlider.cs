@@ -1,7 +1,8 @@
 /*
  * A slider drawn from two bitmaps: the channel, and the thumb that moves along it between
  * Minimum and Maximum. Clicking or dragging moves the thumb and raises PositionChanged; setting
- * Position from code moves it without raising the event.
+ * Position from code moves it without raising the event. A new Minimum or Maximum leaves Position
+ * as it is until Position is set again.
  */
 using System;
 using System.Drawing;
@@ -32,13 +33,13 @@ namespace QuaviNor.GUI
         public int Minimum
         {
             get { return minimum; }
-            set { minimum = value; Position = position; }
+            set { minimum = value; Invalidate(); }
         }
 
         public int Maximum
         {
             get { return maximum; }
-            set { maximum = value; Position = position; }
+            set { maximum = value; Invalidate(); }
         }
 
         /// <summary>
