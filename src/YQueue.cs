@@ -7,30 +7,35 @@ using System.Collections.Generic;
 
 namespace QuaviNor
 {
-    public class YQueue
+    public class YFifo<T>
     {
-        private List<byte> items = new List<byte>();
+        private List<T> items = new List<T>();
 
-        public void Write(byte[] b, int off, int len)
+        public void Write(T[] b, int off, int len)
         {
             lock (items)
             {
-                items.AddRange(new ArraySegment<byte>(b, off, len));
+                items.AddRange(new ArraySegment<T>(b, off, len));
             }
         }
 
-        public int Read(byte[] b)
+        public int Read(T[] b)
+        {
+            return Read(b, 0, b.Length);
+        }
+
+        public int Read(T[] b, int off, int len)
         {
             lock (items)
             {
-                int n = Math.Min(b.Length, items.Count);
-                items.CopyTo(0, b, 0, n);
+                int n = Math.Min(len, items.Count);
+                items.CopyTo(0, b, off, n);
                 items.RemoveRange(0, n);
                 return n;
             }
         }
 
-        public int QueueSizeInBytes()
+        protected int Count()
         {
             lock (items)
             {
@@ -39,40 +44,13 @@ namespace QuaviNor
         }
     }
 
-    public class YDoubleQueue
+    public class YQueue : YFifo<byte>
     {
-        private List<double> items = new List<double>();
+        public int QueueSizeInBytes() { return Count(); }
+    }
 
-        public void Write(double[] d, int off, int len)
-        {
-            lock (items)
-            {
-                items.AddRange(new ArraySegment<double>(d, off, len));
-            }
-        }
-
-        public int Read(double[] d)
-        {
-            return Read(d, 0, d.Length);
-        }
-
-        public int Read(double[] d, int off, int len)
-        {
-            lock (items)
-            {
-                int n = Math.Min(len, items.Count);
-                items.CopyTo(0, d, off, n);
-                items.RemoveRange(0, n);
-                return n;
-            }
-        }
-
-        public int QueueSizeInSamples()
-        {
-            lock (items)
-            {
-                return items.Count;
-            }
-        }
+    public class YDoubleQueue : YFifo<double>
+    {
+        public int QueueSizeInSamples() { return Count(); }
     }
 }
