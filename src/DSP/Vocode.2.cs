@@ -75,7 +75,8 @@ namespace QuaviNor.DSP
 					blockLen = (c == channelCount - 1) ? lastChannelLength : eachChannelLength;
 
 					// Moves each modulator band iPitch bands along. Targets falling outside the
-					// buffer are skipped, leaving zeros, so shifted-out bands go silent.
+					// front half of the spectrum are skipped, leaving zeros, so shifted-out bands go
+					// silent.
 					diff = (c) + iPitch;
 
 					n = 0;
@@ -87,7 +88,7 @@ namespace QuaviNor.DSP
 
 					while (n < blockLen)
 					{
-						if ((dsta >= 0) && (dstb < template1.Length - 1))
+						if ((dsta >= 0) && (dsta < windowLength / 2))
 						{
 							template1[dsta] = modulator[a];
 							template1[dsta + 1] = modulator[a + 1];
@@ -98,6 +99,8 @@ namespace QuaviNor.DSP
 						n++;
 						a++;
 						b--;
+						dsta++;
+						dstb--;
 					}
 				}
 			}
@@ -347,8 +350,8 @@ namespace QuaviNor.DSP
 
 					if (flag)
 					{
-						Array.Copy(ps_out, ps_temp3, windowLength);
-						queue_updn.Write(ps_temp3, 0, windowLength - windowOverlap);
+						Array.Copy(ps_out, ps_ifft1, windowLength);
+						queue_updn.Write(ps_ifft1, 0, windowLength - windowOverlap);
 					}
 					else
 					{
@@ -434,11 +437,16 @@ namespace QuaviNor.DSP
 				flag = false;
 			}
 
-			// Samples left that did not fill a whole line slice; returning here leaves an open
-			// save file unclosed.
+			// Samples left that did not fill a whole line slice; with none left, an open save file
+			// is closed before returning.
 			int dataLength = queue_updn.QueueSizeInSamples();
 			if (dataLength == 0)
 			{
+				if (profile.GetBool("bFileSave"))
+				{
+					fileSave.Close();
+					profile.WriteBool("bFileSave", false);
+				}
 				return;
 			}
 

@@ -55,9 +55,9 @@ namespace QuaviNor.DSP
 					channelLength = (i==channelCount-1)? z : step;
 					iii = i + iPitch;
 					for(j = 0,k = i * step,m = windowLength - k - 2;j < channelLength;j++,k++,m--){
-						int n = iii * step;
+						int n = iii * step + j;
 						int p = windowLength - n - 2;
-						if(n >= 0 && p < buf.Length-1){
+						if(n >= 0 && n < windowLength / 2){
 							buf[n] = modulator[k];
 							buf[n+1] = modulator[k+1];
 							buf[p] = modulator[m];
@@ -221,8 +221,8 @@ namespace QuaviNor.DSP
 					o2 = YAPI.Double2Int16(tempCarrier,windowLength);
 					CookWindow(mrsi,o2,o,windowLength);
 					if(firstWindow){
-						Array.Copy(o,buf,windowLength);
-						oq.Write(buf,0,windowLength - windowOverlap);
+						Array.Copy(o,temp,windowLength);
+						oq.Write(temp,0,windowLength - windowOverlap);
 					}
 					else{
 						Array.Copy(o,temp,windowLength);
@@ -272,8 +272,13 @@ namespace QuaviNor.DSP
 			
 			///残ったデータを吐き出す
 			int qs = oq.QueueSizeInSamples();
-			if(qs == 0)
+			if(qs == 0){
+				if(profile.GetBool("bFileSave")){
+					fw.Close();
+					profile.WriteBool("bFileSave",false);
+				}
 				return;
+			}
 			lb = new double[qs];
 			rb = new double[qs];
 			oq.Read(lb,0,qs);

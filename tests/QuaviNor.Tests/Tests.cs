@@ -168,6 +168,40 @@ namespace QuaviNor.Tests
             return ab / Math.Sqrt(aa * bb);
         }
 
+        /// <summary>
+        /// Writes a mono 16-bit WAV of the given samples at 8000 Hz.
+        /// </summary>
+        static string Wave(string name, int count, Func<int, double> sample)
+        {
+            string file = Path.Combine(Output, name);
+            using (WaveFileWriter writer = new WaveFileWriter(file, new WaveFormat(8000, 16, 1)))
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    writer.WriteSample((float)sample(i));
+                }
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// Runs Vocode as a save does and returns the saved file.
+        /// </summary>
+        static string Vocoded(YProfile profile, string carrierFile, string voice)
+        {
+            profile.WriteBool("bVocodeStop", false);
+            profile.WriteBool("bLineOut", false);
+            profile.WriteBool("bFileSave", true);
+            profile.WriteString("sSaveFileName", Path.Combine(Output, "saved.wav"));
+            AudioInputStream carrier = new AudioInputStream();
+            AudioInputStream modulator = new AudioInputStream();
+            Check(carrier.Open(carrierFile) == 0 && modulator.Open(voice) == 0, "files open");
+            new Vocode(profile).Cooker(carrier, modulator, null, 8000 * 2 / 20);
+            carrier.close();
+            modulator.close();
+            return profile.GetString("sSavedFile");
+        }
+
         static double Seconds(string file)
         {
             using (WaveFileReader reader = new WaveFileReader(file))
@@ -228,6 +262,24 @@ namespace QuaviNor.Tests
             double[] output = Envelope(played, 0.05);
             Check(Math.Abs(output.Length - voice.Length) < 4, "as long as the voice");
             Check(Correlation(voice, output) > 0.6, "loudness follows the voice, correlation " + Correlation(voice, output));
+
+            // 375 Hz lies in the middle of the second of 8 bands. 12800 samples fill 24 windows,
+            // which the 400-sample line slices take up to the last sample.
+            profile = Profile();
+            profile.WriteInt("iChannelCount", 8);
+            profile.WriteInt("iLowLimit", 0);
+            profile.WriteInt("iHighLimit", 8);
+            profile.WriteInt("iPitch", 0);
+            profile.WriteInt("iVolume", 100);
+            profile.WriteInt("iWindowLength", 1024);
+            profile.WriteInt("iWindowOverlap", 512);
+            string tone = Wave("tone.wav", 12800, i => 0.3 * Math.Sin(2 * Math.PI * 375 * i / 8000));
+            string saved = Vocoded(profile, tone, tone);
+            Check(!profile.GetBool("bFileSave") && Math.Abs(Seconds(saved) - 1.6) < 0.001, "the save file closed with nothing left over, got " + Seconds(saved));
+            double level = Envelope(saved, 0.8)[1] / Envelope(tone, 0.8)[1];
+            Check(level > 0.3 && level < 3, "the band keeps the tone's loudness, got " + level);
+            profile.WriteInt("iPitch", 8);
+            Check(Envelope(Vocoded(profile, tone, tone), 0.8)[1] == 0, "shifted past the top band, silence");
         }
 
         static void PlayVoice()
@@ -299,23 +351,8 @@ namespace QuaviNor.Tests
 
             // Vocode holds the limit for the saved file as for the preview: 70 s of voice give 66 s.
             profile = Profile();
-            string voice = Path.Combine(Output, "long.wav");
-            using (WaveFileWriter writer = new WaveFileWriter(voice, new WaveFormat(8000, 16, 1)))
-            {
-                for (int i = 0; i < 8000 * 70; i++)
-                {
-                    writer.WriteSample((float)(0.5 * Math.Sin(i * 0.3) * (i / 4000 % 2)));
-                }
-            }
-            profile.WriteBool("bVocodeStop", false);
-            profile.WriteBool("bLineOut", false);
-            profile.WriteBool("bFileSave", true);
-            profile.WriteString("sSaveFileName", Path.Combine(Output, "saved.wav"));
-            AudioInputStream carrier = new AudioInputStream();
-            AudioInputStream modulator = new AudioInputStream();
-            Check(carrier.Open(profile.GetString("sCarrierFile")) == 0 && modulator.Open(voice) == 0, "files open");
-            new Vocode(profile).Cooker(carrier, modulator, null, 8000 * 2 / 20);
-            double saved = Seconds(profile.GetString("sSavedFile"));
+            string voice = Wave("long.wav", 8000 * 70, i => 0.5 * Math.Sin(i * 0.3) * (i / 4000 % 2));
+            double saved = Seconds(Vocoded(profile, profile.GetString("sCarrierFile"), voice));
             Check(saved > 66 && saved < 67.5, "stops after 66 s, got " + saved);
         }
 
