@@ -127,7 +127,7 @@ namespace QuaviNor
             ySliderChannel.PlusMinus = false;
             ySliderChannel.Position = 0;
             ySliderChannel.Maximum = 1000;
-            ySliderChannel.Minimum = 0;
+            ySliderChannel.Minimum = 4;
             ySliderChannel.Position = 0;
             ySliderChannel.Visible = true;
             ySliderChannel.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -389,6 +389,7 @@ namespace QuaviNor
             {
                 // Recover My Documents and My TalviVia
                 profile.WriteString("sMyDoc", defaultDocsVocoderName);
+                defaultQuaviNorMyDocPath = defaultDocsVocoderName;
                 info = new DirectoryInfo(defaultDocsVocoderName);
                 if (!info.Exists)
                 {
@@ -696,8 +697,8 @@ namespace QuaviNor
             buttonPlayLoadVoice.Enabled = activate;
             buttonVoiceFile.Enabled = activate;
             buttonCarrier.Enabled = activate;
-            buttonSoundFile.Enabled = activate;
-            buttonImportMP3WMA.Enabled = activate;
+            buttonSoundFile.Enabled = activate && radioButtonLoadSound.Checked;
+            buttonImportMP3WMA.Enabled = activate && radioButtonLoadSound.Checked;
             buttonSave.Enabled = activate;
         }
 
@@ -775,8 +776,8 @@ namespace QuaviNor
             buttonRecord.Enabled = activate;
             buttonVoiceFile.Enabled = activate;
             buttonPlayLoadVoice.Enabled = activate;
-            buttonSoundFile.Enabled = activate;
-            buttonImportMP3WMA.Enabled = activate;
+            buttonSoundFile.Enabled = activate && radioButtonLoadSound.Checked;
+            buttonImportMP3WMA.Enabled = activate && radioButtonLoadSound.Checked;
             buttonSave.Enabled = activate;
         }
 
@@ -890,8 +891,8 @@ namespace QuaviNor
             buttonVoiceFile.Enabled = activate;
             buttonPlayLoadVoice.Enabled = activate;
             buttonCarrier.Enabled = activate;
-            buttonSoundFile.Enabled = activate;
-            buttonImportMP3WMA.Enabled = activate;
+            buttonSoundFile.Enabled = activate && radioButtonLoadSound.Checked;
+            buttonImportMP3WMA.Enabled = activate && radioButtonLoadSound.Checked;
             buttonSave.Enabled = activate;
         }
 
@@ -902,13 +903,14 @@ namespace QuaviNor
         }
 
         /// <summary>
-        /// Starts a live preview. A second click during a run is ignored. Both preview flags are
-        /// cleared so profile_Notify_UpdateEvent no longer drops progress events.
+        /// Starts a live preview. A second click during a run, or while a stopped run is still
+        /// finishing, is ignored. Both preview flags are cleared so profile_Notify_UpdateEvent no
+        /// longer drops progress events.
         /// </summary>
         private void buttonVocode_Click(object sender, EventArgs e)
         {
             // do not spawn another thread if any of these is true ...
-            if (!profile.GetBool("bVocodeStop", false))
+            if (!profile.GetBool("bVocodeStop", false) || (vocoderSil != null && vocoderSil.IsAlive))
             {
                 return;
             }
@@ -1300,8 +1302,9 @@ namespace QuaviNor
                     profile.WriteBool("bFileSave", true);
                     DoVocoding();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
                 }
             }
         }
@@ -1397,6 +1400,7 @@ namespace QuaviNor
                     profile.WriteString("sCarrierFile", fileNameProvided);
                     textBoxCarrier.Text = Path.GetFileName(profile.GetString("sCarrierFile"));
                 }
+                f.Dispose();
             }
         }
 
@@ -1473,8 +1477,8 @@ namespace QuaviNor
             buttonRecord.Enabled = activate;
             buttonVoiceFile.Enabled = activate;
             buttonCarrier.Enabled = activate;
-            buttonSoundFile.Enabled = activate;
-            buttonImportMP3WMA.Enabled = activate;
+            buttonSoundFile.Enabled = activate && radioButtonLoadSound.Checked;
+            buttonImportMP3WMA.Enabled = activate && radioButtonLoadSound.Checked;
             buttonSave.Enabled = activate;
         }
 

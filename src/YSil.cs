@@ -32,6 +32,11 @@ namespace QuaviNor
             thread.Abort();
         }
 
+        public bool IsAlive
+        {
+            get { return thread.IsAlive; }
+        }
+
         public void Join()
         {
             thread.Join();

@@ -256,8 +256,19 @@ namespace QuaviNor.Tests
                 Click(form, "buttonVocode_Click");
                 Check(!profile.GetBool("bVocodeStop"), "a run started");
                 Pump(() => profile.GetBool("bVocodeStop"), 30, "the run ends with the voice");
+                Environment.SetEnvironmentVariable("QUAVINOR_LINEOUT_WAV", null);
+
+                Button button = (Button)Field(form, "buttonVocode");
+                Click(form, "buttonVocode_Click");
+                Click(form, "buttonVocodeStop_Click");
+                Click(form, "buttonVocode_Click");
+                Check(profile.GetBool("bVocodeStop"), "no second run while the stopped one finishes");
+                Pump(() => button.Text == "preview vocoding", 10, "the stopped run ends");
+                Click(form, "buttonVocode_Click");
+                Check(!profile.GetBool("bVocodeStop"), "then a click starts a run");
+                Click(form, "buttonVocodeStop_Click");
+                Pump(() => button.Text == "preview vocoding", 10, "the run stops");
             }
-            Environment.SetEnvironmentVariable("QUAVINOR_LINEOUT_WAV", null);
             double[] voice = Envelope(profile.GetString("sModulatorFile"), 0.05);
             double[] output = Envelope(played, 0.05);
             Check(Math.Abs(output.Length - voice.Length) < 4, "as long as the voice");
@@ -418,6 +429,10 @@ namespace QuaviNor.Tests
                 Check(profile.GetInt("iChannelCount") == 4, "no fewer than 4 channels");
                 Check(profile.GetInt("iPitch") == -4 && ((YSlider)Field(form, "ySliderPitch")).Minimum == -4, "pitch keeps its sign within the count");
                 Check(profile.GetInt("iHighLimit") == 4 && profile.GetInt("iLowLimit") == 4, "cutoffs follow the count");
+                YSlider channels = (YSlider)Field(form, "ySliderChannel");
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(channels, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0) });
+                Check(profile.GetInt("iChannelCount") == 4, "the slider's left end is 4 channels too");
                 Click(form, "buttonReset_Click");
             }
         }
