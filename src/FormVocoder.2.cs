@@ -71,7 +71,7 @@ namespace QuaviNor
             ySliderChannel.PlusMinus = false;
             ySliderChannel.Position = 0;
             ySliderChannel.Maximum = 1000 ;
-			ySliderChannel.Minimum = 0 ;
+			ySliderChannel.Minimum = 4 ;
             ySliderChannel.Position = 0 ;
             ySliderChannel.Visible = true;
             groupBoxadvanced.Controls.Add(ySliderChannel);
@@ -265,6 +265,7 @@ namespace QuaviNor
             if (!di.Exists)
             {
                 profile.WriteString("sMyDoc", s2);
+                sMyDocuments = s2;
                 di = new DirectoryInfo(s2);
                 if (!di.Exists)
                 {
@@ -674,15 +675,16 @@ namespace QuaviNor
                     vocode.Cooker(aisCarrier, aisModulator, line, bufferSize);
                 }
             }
-	        // This close runs whether or not the files opened, so it pairs with the open above
-	        // only through the same bLineOut flag.
-	        if( bLineOut )
+	        // This close runs whether or not the files opened, so the line and the voice stream are
+	        // closed only once they exist.
+	        if( bLineOut && line != null )
 	        {
 		        line.stop();
 		        line.close();
 	        }
 	        aisCarrier.close();
-	        aisModulator.close();
+	        if( aisModulator != null )
+		        aisModulator.close();
 
             // Run executes on the worker thread. It marshals completion back to the UI thread and
             // skips that when the form has already been disposed, because Invoke on a disposed
@@ -734,9 +736,9 @@ namespace QuaviNor
         }
         private void buttonVocode_Click(object sender, EventArgs e)
         {
-	        // Ignores clicks while a vocoding run is active, so only one worker thread runs at a
-	        // time.
-	        if( ! profile.GetBool("bVocodeStop", false )) return;
+	        // Ignores clicks while a vocoding run is active or a stopped one is still finishing, so
+	        // only one worker thread runs at a time.
+	        if( ! profile.GetBool("bVocodeStop", false ) || (vocoderSil != null && vocoderSil.IsAlive) ) return;
 	        // Clearing both preview flags keeps progress events from being dropped by the update
 	        // handler during vocoding.
 	        profile.WriteBool("bCarrierPlay", false );
@@ -812,8 +814,7 @@ namespace QuaviNor
         private void buttonChannelInc_Click(object sender, EventArgs e)
         {
 	        int iChannelCount = profile.GetInt("iChannelCount");
-	        // The buttons keep the channel count within 4..256. The slider itself can go down to
-	        // 0.
+	        // The buttons keep the channel count within 4..256, and the slider stops at 4 too.
 	        if( iChannelCount == 256 ) return;
 	        iChannelCount += 1;
 	        SyncPitchAndFilter(iChannelCount);
@@ -1043,8 +1044,9 @@ namespace QuaviNor
 			        profile.WriteBool("bFileSave", true);
 			        DoVocoding();
 		        }
-		        catch
+		        catch (Exception ex)
 		        {
+			        MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
 		        }
 	        }
         }
@@ -1124,6 +1126,7 @@ namespace QuaviNor
 			        profile.WriteString("sCarrierFile", s);
 			        textBoxCarrier.Text = Path.GetFileName(profile.GetString("sCarrierFile" ));
 		        }
+		        formImport.Dispose();
 	        }
         }
 
