@@ -293,7 +293,18 @@ namespace QuaviNor
 			ModelImport modelImport = new ModelImport(profile);
 			modelImport.Model_Event_ReportProgress += new EventHandler(modelImport_Model_Event);
 			modelImport.Model_Event_ReportProgressDone += new EventHandler(modelImport_Model_Event_ReportProgressDone);
-			modelImport.DoWork(true);
+			try
+			{
+				modelImport.DoWork(true);
+			}
+			catch (Exception ex)
+			{
+				// A file that cannot be read or written ends the import: the user is told why, and
+				// the dialog closes as cancelled.
+				CANCEL = true;
+				this.Invoke(new MethodInvoker(delegate { MessageBox.Show(this, ex.Message, Text); }));
+				modelImport.ReportProgressDone();
+			}
 		}
 
 		private void checkBoxImportAll_CheckedChanged(object sender, EventArgs e)

@@ -60,16 +60,20 @@ namespace QuaviNor
 			WAVEFORMATEX Format = new WAVEFORMATEX();
 			int byteStandardLength = 0;
 
-			// A failed open is swallowed; the format fields and byteStandardLength then stay zero,
-			// and later divisions by nAvgBytesPerSec or fileDuration can throw.
+			// A source that cannot be opened or decoded ends the import with an exception for the
+			// caller.
 			try
 			{
-				fileRead.Open(FileName,
+				if (fileRead.Open(FileName,
 				   out Format.nAvgBytesPerSec, out Format.nChannels, out Format.nSamplesPerSec,
-				   out Format.wBitsPerSample, out byteStandardLength);
+				   out Format.wBitsPerSample, out byteStandardLength) != 0)
+				{
+					throw new System.IO.InvalidDataException(System.IO.Path.GetFileName(FileName) + " cannot be read.");
+				}
 			}
 			catch
 			{
+				throw;
 			}
 
 			Format.wFormatTag = 1;
@@ -91,6 +95,8 @@ namespace QuaviNor
 			}
 			catch
 			{
+				fileRead.Close();
+				throw;
 			}
 
 			byte[] buffer = new byte[byteStandardLength];

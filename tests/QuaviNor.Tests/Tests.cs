@@ -347,6 +347,29 @@ namespace QuaviNor.Tests
                 Check(reader.WaveFormat.Channels == 1 && reader.WaveFormat.BitsPerSample == 16 && reader.WaveFormat.SampleRate == 44100, "mono 16-bit");
                 Check(reader.TotalTime.TotalSeconds > 0.9 && reader.TotalTime.TotalSeconds < 1.3, "one second kept, got " + reader.TotalTime.TotalSeconds);
             }
+
+            string wma = Path.Combine(Output, "refused.wma");
+            File.WriteAllBytes(wma, new byte[] { 0x30, 0x26, 0xB2, 0x75, 0x8E, 0x66, 0xCF, 0x11, 0xA6, 0xD9, 0x00, 0xAA, 0x00, 0x62 });
+            Func<string, bool> refused = source =>
+            {
+                profile.WriteString("sImportFile", source);
+                bool told = false;
+                When<FormImport>(f =>
+                {
+                    When<Form>(m => { told = true; m.Close(); }, f);
+                    Click(f, "buttonImport_Click");
+                });
+                return new FormImport(profile).ShowDialog() == DialogResult.Cancel && told;
+            };
+            Check(refused(wma), "a file that cannot be read is refused with a message");
+            Check(!File.Exists(Path.Combine(profile.GetString("sSoundFiles"), "refused.wav")), "and nothing is written");
+            string mp3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tone.mp3");
+            using (File.Open(imported, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Check(refused(mp3), "a target in use is refused with a message");
+            }
+            // Opening the source alone throws while the import still holds it.
+            File.Open(mp3, FileMode.Open, FileAccess.Read, FileShare.None).Close();
         }
 
         static void Trial()
