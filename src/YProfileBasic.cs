@@ -358,7 +358,8 @@ namespace QuaviNor
 					catch
 					{
 						profile.Remove(key);
-						ret = "";
+						profile.Add(key,value);
+						ret = value;
 					}
 				}
 				else
