@@ -28,10 +28,10 @@ namespace QuaviNor.Tests
             Directory.CreateDirectory(Output);
             Run("start: Cancel on the trial dialog ends, OK runs the vocoder and stores the profile", Start);
             Run("profile: values and globals come back in a new profile", ProfileRoundTrip);
-            Run("preview: the vocoded output follows the voice", Preview);
+            Run("preview: the output follows the voice, band by band, one run at a time", Preview);
             Run("play: the voice plays to the output and the button comes back", PlayVoice);
             Run("record: the microphone lands in voice.wav, the new voice", Record);
-            Run("import: a segment of an MP3 becomes a mono WAV", ImportSegment);
+            Run("import: a segment of an MP3 becomes a mono WAV; a file that cannot be read or written is refused", ImportSegment);
             Run("trial: saving is refused and output stops after 66 s", Trial);
             Run("sliders: each slider writes its profile value", Sliders);
             Run("menu: About opens, registration stores e-mail and key and unlocks nothing", Menu);
