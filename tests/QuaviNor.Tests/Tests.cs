@@ -21,6 +21,10 @@ namespace QuaviNor.Tests
         static int passed, failed;
         static readonly string Home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "QuaviNor");
         static readonly string Output = Path.Combine(Path.GetTempPath(), "quavinor-test-" + Guid.NewGuid().ToString("N"));
+        /// <summary>
+        /// The start of a Windows Media file, which the stand-in reader refuses.
+        /// </summary>
+        static readonly byte[] WmaHead = { 0x30, 0x26, 0xB2, 0x75, 0x8E, 0x66, 0xCF, 0x11, 0xA6, 0xD9, 0x00, 0xAA, 0x00, 0x62 };
 
         [STAThread]
         static int Main()
@@ -75,6 +79,15 @@ namespace QuaviNor.Tests
         static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Presses the left button on a slider at x, as a click or the start of a drag does.
+        /// </summary>
+        static void Press(YSlider slider, int x)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(slider, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
         }
 
         /// <summary>
@@ -349,7 +362,7 @@ namespace QuaviNor.Tests
             }
 
             string wma = Path.Combine(Output, "refused.wma");
-            File.WriteAllBytes(wma, new byte[] { 0x30, 0x26, 0xB2, 0x75, 0x8E, 0x66, 0xCF, 0x11, 0xA6, 0xD9, 0x00, 0xAA, 0x00, 0x62 });
+            File.WriteAllBytes(wma, WmaHead);
             Func<string, bool> refused = source =>
             {
                 profile.WriteString("sImportFile", source);
@@ -397,12 +410,11 @@ namespace QuaviNor.Tests
             {
                 string[,] sliders = { { "ySliderChannel", "iChannelCount" }, { "ySliderVolume", "iVolume" }, { "ySliderPitch", "iPitch" },
                     { "ySliderFilterHigh", "iHighLimit" }, { "ySliderFilterLow", "iLowLimit" } };
-                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
                 for (int i = 0; i < sliders.GetLength(0); i++)
                 {
                     YSlider slider = (YSlider)Field(form, sliders[i, 0]);
                     int before = profile.GetInt(sliders[i, 1]);
-                    mouseDown.Invoke(slider, new object[] { new MouseEventArgs(MouseButtons.Left, 1, slider.Width * 3 / 4, 5, 0) });
+                    Press(slider, slider.Width * 3 / 4);
                     Check(profile.GetInt(sliders[i, 1]) == slider.Position && slider.Position != before, sliders[i, 0] + " writes " + sliders[i, 1]);
                 }
             }
@@ -452,9 +464,7 @@ namespace QuaviNor.Tests
                 Check(profile.GetInt("iChannelCount") == 4, "no fewer than 4 channels");
                 Check(profile.GetInt("iPitch") == -4 && ((YSlider)Field(form, "ySliderPitch")).Minimum == -4, "pitch keeps its sign within the count");
                 Check(profile.GetInt("iHighLimit") == 4 && profile.GetInt("iLowLimit") == 4, "cutoffs follow the count");
-                YSlider channels = (YSlider)Field(form, "ySliderChannel");
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(channels, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0) });
+                Press((YSlider)Field(form, "ySliderChannel"), 0);
                 Check(profile.GetInt("iChannelCount") == 4, "the slider's left end is 4 channels too");
                 Click(form, "buttonReset_Click");
             }
@@ -526,7 +536,7 @@ namespace QuaviNor.Tests
             Check(stream.read(buffer, 0, buffer.Length) == -1, "read ends with -1");
             stream.close();
             string wma = Path.Combine(Output, "song.wma");
-            File.WriteAllBytes(wma, new byte[] { 0x30, 0x26, 0xB2, 0x75, 0x8E, 0x66, 0xCF, 0x11, 0xA6, 0xD9, 0x00, 0xAA, 0x00, 0x62 });
+            File.WriteAllBytes(wma, WmaHead);
             Check(new AudioInputStream().Open(wma) == -1, "a WMA file is refused");
         }
     }
