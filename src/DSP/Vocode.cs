@@ -38,7 +38,7 @@ namespace QuaviNor.DSP
 			int k;
 			int m;
 			int step = windowLength / (channelCount * 2);
-			int z = windowLength / 2 - step * (channelCount - 1);
+			int lastChannelLength = windowLength / 2 - step * (channelCount - 1);
 			double[] peakBoost = new double[channelCount];
 			double[] outputGain = new double[channelCount];
 			
@@ -48,14 +48,14 @@ namespace QuaviNor.DSP
 				outputGain[i] = 1.0;
 			}
 			double[] buf = new double[output.Length];
-			int iii = 0;
+			int targetChannel = 0;
 			if (bToneMap) {
 				for (i = 0;i<channelCount;i++){
 					int channelLength;
-					channelLength = (i==channelCount-1)? z : step;
-					iii = i + iPitch;
+					channelLength = (i==channelCount-1)? lastChannelLength : step;
+					targetChannel = i + iPitch;
 					for(j = 0,k = i * step,m = windowLength - k - 2;j < channelLength;j++,k++,m--){
-						int n = iii * step + j;
+						int n = targetChannel * step + j;
 						int p = windowLength - n - 2;
 						if(n >= 0 && n < windowLength / 2){
 							buf[n] = modulator[k];
@@ -69,23 +69,23 @@ namespace QuaviNor.DSP
 			Array.Copy(buf,modulator,output.Length);
 			for(i = 0;i<channelCount;i++){
 				int channelLength;
-				channelLength = (i==channelCount-1)? z : step;
-				double alpha = 0.0;
-				double beta = 0.0;
+				channelLength = (i==channelCount-1)? lastChannelLength : step;
+				double modulatorPower = 0.0;
+				double carrierPower = 0.0;
 				
 				for(j = 0,k = i * step,m = windowLength - k - 2;j < channelLength;j++,k++,m--){
 					double magnitudesquared;
 					magnitudesquared = carrier[k] * carrier[k] + carrier[k+1] * carrier[k+1];
 					double magnitude2 = carrier[m] * carrier[m] + carrier[m+1] * carrier[m+1];
-					beta += Math.Sqrt(magnitudesquared) + Math.Sqrt(magnitude2);
+					carrierPower += Math.Sqrt(magnitudesquared) + Math.Sqrt(magnitude2);
 					magnitudesquared = modulator[k] * modulator[k] + modulator[k+1] * modulator[k+1];
 					magnitude2 = modulator[m] * modulator[m] + modulator[m+1] * modulator[m+1];
-					alpha += Math.Sqrt(magnitudesquared) + Math.Sqrt(magnitude2);
+					modulatorPower += Math.Sqrt(magnitudesquared) + Math.Sqrt(magnitude2);
 				}
-				alpha *= peakBoost[i];
-				if(beta == 0.0)
-					beta = 0.000001;
-				beta = outputGain[i] / beta;
+				modulatorPower *= peakBoost[i];
+				if(carrierPower == 0.0)
+					carrierPower = 0.000001;
+				carrierPower = outputGain[i] / carrierPower;
 				if(bLimit){
 					if(i<iLowLimit || i>iHighLimit){
 						for(j = 0,k = i * step,m = windowLength - k - 2;j < channelLength;j++,k++,m--){
@@ -97,10 +97,10 @@ namespace QuaviNor.DSP
 					}
 					else{
 						for(j = 0,k = i * step,m = windowLength - k - 2;j < channelLength;j++,k++,m--){
-							output[k] = carrier[k] * beta * alpha;
-							output[k+1] = carrier[k+1] * beta * alpha;
-							output[m] = carrier[m] * beta * alpha;
-							output[m+1] = carrier[m+1] * beta * alpha;
+							output[k] = carrier[k] * carrierPower * modulatorPower;
+							output[k+1] = carrier[k+1] * carrierPower * modulatorPower;
+							output[m] = carrier[m] * carrierPower * modulatorPower;
+							output[m+1] = carrier[m+1] * carrierPower * modulatorPower;
 						}
 					}
 				}
@@ -111,52 +111,44 @@ namespace QuaviNor.DSP
 		public void Cooker(AudioInputStream aisCarrier,AudioInputStream aisModulator
 		                   ,OutputDataLine line,int lineBufferSize)
 		{
-			FileWrite fw = new FileWrite();
+			FileWrite fileSave = new FileWrite();
 			
 			if(profile.GetBool("bFileSave")){
 				string path = profile.GetString("sSaveFileName");
-				string s_path = Path.GetFileNameWithoutExtension(path) + ".wav";
-				s_path = Path.Combine(Path.GetDirectoryName(path),s_path);
-				profile.WriteString("sSavedFile",s_path);
-				fw.Open(s_path,1,(uint)aisModulator.getFormat().getSampleRate(),16,44100);
+				string savePath = Path.GetFileNameWithoutExtension(path) + ".wav";
+				savePath = Path.Combine(Path.GetDirectoryName(path),savePath);
+				profile.WriteString("sSavedFile",savePath);
+				fileSave.Open(savePath,1,(uint)aisModulator.getFormat().getSampleRate(),16,44100);
 			}
 			bool bLicense = profile.GetBoolGlobal("bLicense");
 			int windowLength = profile.GetInt("iWindowLength");
 			int iGain = profile.GetInt("iVolume");
-			FFT fft = new FFT();
 			int modulatorSampleCount = 0;
 			bool firstWindow = true;
-			double[] mrsi;
-			double[] o2;
-			double[] o = new double[windowLength];
-			double[] temp = new double[windowLength];
-			double[] buf = new double[windowLength];
-			double[] t1 = new double[windowLength];
+			double[] modulatorWindow;
+			double[] carrierWindow;
+			double[] window = new double[windowLength];
+			double[] currentWindow = new double[windowLength];
+			double[] previousWindow = new double[windowLength];
+			double[] swap = new double[windowLength];
 			short[] tempModulator = new short[windowLength];
 			short[] tempCarrier = new short[windowLength];
-			double[] lb = new double[lineBufferSize / 2];
-			double[] rb = new double[lineBufferSize / 2];
-			YDoubleQueue lq = new YDoubleQueue();
-			YDoubleQueue rq = new YDoubleQueue();
-			YDoubleQueue oq = new YDoubleQueue();
+			double[] slice = new double[lineBufferSize / 2];
+			double[] scaledSlice = new double[lineBufferSize / 2];
+			YDoubleQueue outputQueue = new YDoubleQueue();
 			YQueue queueCarrier = new YQueue();
 			YQueue queueModulator = new YQueue();
-			int availableBufferSize;
-			int read;
-			int write;
-			byte[] bufferCarrier;
-			availableBufferSize = aisCarrier.getBufferSize();
-			bufferCarrier = new byte[availableBufferSize];
-			byte[] bufferModulator;
-			availableBufferSize = aisModulator.getBufferSize();
-			bufferModulator = new byte[availableBufferSize];
+			int blockCount;
+			int byteCount;
+			byte[] bufferCarrier = new byte[aisCarrier.getBufferSize()];
+			byte[] bufferModulator = new byte[aisModulator.getBufferSize()];
 			ulong fileLength;
 			fileLength = aisModulator.GetFileDuration();
 			ulong tickCount = 0;
 			int oldUpdate = -1;
 			
-			byte[] carrierRead;
 			byte[] modulatorRead;
+			byte[] carrierRead;
 			
 			while((!profile.GetBool("bVocodeStop",false)) && modulatorSampleCount != -1){
 				channelCount = profile.GetInt("iChannelCount");
@@ -167,28 +159,28 @@ namespace QuaviNor.DSP
 				else{
 					windowOverlap = profile.GetInt("iWindowOverlap");
 				}
-				carrierRead = new byte[(windowLength - windowOverlap) * 2];
 				modulatorRead = new byte[(windowLength - windowOverlap) * 2];
-				read = 0;
+				carrierRead = new byte[(windowLength - windowOverlap) * 2];
+				blockCount = 0;
 				for(;;){
-					write = aisModulator.read(bufferModulator,0,bufferModulator.Length);
-					if(write <= 0)
+					byteCount = aisModulator.read(bufferModulator,0,bufferModulator.Length);
+					if(byteCount <= 0)
 						break;
 
-					byte[] buffbyte = YAPI.ByteStreamMonoStereoConvert(bufferModulator,aisModulator.getFormat().getChannels(),aisModulator.getFormat().getSampleSizeInBits(),1,false);
-					byte[] buffbyte2 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(buffbyte,aisModulator.getFormat().getSampleSizeInBits(),16,false);
-					write = (int)((double)write * (16.0 / (double)aisModulator.getFormat().getSampleSizeInBits()) * (1.0 / (double)aisModulator.getFormat().getChannels()));
-					if(write > 0) queueModulator.Write(buffbyte2,0,write);
+					byte[] mono = YAPI.ByteStreamMonoStereoConvert(bufferModulator,aisModulator.getFormat().getChannels(),aisModulator.getFormat().getSampleSizeInBits(),1,false);
+					byte[] mono16 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(mono,aisModulator.getFormat().getSampleSizeInBits(),16,false);
+					byteCount = (int)(byteCount * (16.0 / aisModulator.getFormat().getSampleSizeInBits()) * (1.0 / aisModulator.getFormat().getChannels()));
+					if(byteCount > 0) queueModulator.Write(mono16,0,byteCount);
 					
-					read = queueModulator.QueueSizeInBytes() / carrierRead.Length;
-					if(read != 0)
+					blockCount = queueModulator.QueueSizeInBytes() / modulatorRead.Length;
+					if(blockCount != 0)
 						break;
 				}
-				read = queueModulator.QueueSizeInBytes() / carrierRead.Length;
-				if(read >0){
-					queueModulator.Read(carrierRead);
+				blockCount = queueModulator.QueueSizeInBytes() / modulatorRead.Length;
+				if(blockCount >0){
+					queueModulator.Read(modulatorRead);
 					for(int i = 0;i<windowLength - windowOverlap;i++)
-						tempModulator[i + windowOverlap] = BitConverter.ToInt16(carrierRead,2 * i);
+						tempModulator[i + windowOverlap] = BitConverter.ToInt16(modulatorRead,2 * i);
 					modulatorSampleCount = windowLength - windowOverlap;
 				}
 				else{
@@ -198,55 +190,55 @@ namespace QuaviNor.DSP
 				
 				
 				for(;;){
-					write = aisCarrier.LoopRead(bufferCarrier,0,bufferCarrier.Length);
-					if(write <= 0)
+					byteCount = aisCarrier.LoopRead(bufferCarrier,0,bufferCarrier.Length);
+					if(byteCount <= 0)
 						break;
-					byte[] buffbyte = YAPI.ByteStreamMonoStereoConvert(bufferCarrier,aisCarrier.getFormat().getChannels(),aisCarrier.getFormat().getSampleSizeInBits(),1,false);
-					byte[] buffbyte2 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(buffbyte,aisCarrier.getFormat().getSampleSizeInBits(),16,false);
-					write = (int)((double)write * (16.0 / (double)aisCarrier.getFormat().getSampleSizeInBits()) * (1.0 / (double)aisCarrier.getFormat().getChannels()));
-					queueCarrier.Write(buffbyte2,0,write);
-					read = queueCarrier.QueueSizeInBytes() / modulatorRead.Length;
-					if(read != 0)
+					byte[] mono = YAPI.ByteStreamMonoStereoConvert(bufferCarrier,aisCarrier.getFormat().getChannels(),aisCarrier.getFormat().getSampleSizeInBits(),1,false);
+					byte[] mono16 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(mono,aisCarrier.getFormat().getSampleSizeInBits(),16,false);
+					byteCount = (int)(byteCount * (16.0 / aisCarrier.getFormat().getSampleSizeInBits()) * (1.0 / aisCarrier.getFormat().getChannels()));
+					queueCarrier.Write(mono16,0,byteCount);
+					blockCount = queueCarrier.QueueSizeInBytes() / carrierRead.Length;
+					if(blockCount != 0)
 						break;
 				}
-				if(read > 0){
-					queueCarrier.Read(modulatorRead);
+				if(blockCount > 0){
+					queueCarrier.Read(carrierRead);
 					for(int i = 0;i<windowLength - windowOverlap;i++)
-						tempCarrier[i + windowOverlap] = BitConverter.ToInt16(modulatorRead,2 * i);
+						tempCarrier[i + windowOverlap] = BitConverter.ToInt16(carrierRead,2 * i);
 				}
 
 				if(modulatorSampleCount == windowLength - windowOverlap){
 					
-					mrsi = YAPI.Double2Int16(tempModulator,windowLength);
-					o2 = YAPI.Double2Int16(tempCarrier,windowLength);
-					CookWindow(mrsi,o2,o,windowLength);
+					modulatorWindow = YAPI.Double2Int16(tempModulator,windowLength);
+					carrierWindow = YAPI.Double2Int16(tempCarrier,windowLength);
+					CookWindow(modulatorWindow,carrierWindow,window,windowLength);
 					if(firstWindow){
-						Array.Copy(o,temp,windowLength);
-						oq.Write(temp,0,windowLength - windowOverlap);
+						Array.Copy(window,currentWindow,windowLength);
+						outputQueue.Write(currentWindow,0,windowLength - windowOverlap);
 					}
 					else{
-						Array.Copy(o,temp,windowLength);
+						Array.Copy(window,currentWindow,windowLength);
 						for(int i = 0;i<windowOverlap;i++)
-							temp[i] = ((temp[i] * i) + (buf[windowLength - windowOverlap + i] * (windowOverlap - i))) / windowOverlap;
-						oq.Write(temp,0,windowLength - windowOverlap);
+							currentWindow[i] = ((currentWindow[i] * i) + (previousWindow[windowLength - windowOverlap + i] * (windowOverlap - i))) / windowOverlap;
+						outputQueue.Write(currentWindow,0,windowLength - windowOverlap);
 					}
 					for(int i = 0;i<windowOverlap;i++){
 						tempModulator[i] = tempModulator[windowLength - windowOverlap + i];
 						tempCarrier[i] = tempCarrier[windowLength - windowOverlap + i];
 					}
-					Array.Copy(temp,t1,temp.Length);
-					Array.Copy(buf,temp,temp.Length);
-					Array.Copy(t1,buf,temp.Length);
+					Array.Copy(currentWindow,swap,currentWindow.Length);
+					Array.Copy(previousWindow,currentWindow,currentWindow.Length);
+					Array.Copy(swap,previousWindow,currentWindow.Length);
 					
-					int length = oq.QueueSizeInSamples() / lb.Length;
+					int length = outputQueue.QueueSizeInSamples() / slice.Length;
 					for(int i = 0;i < length && !profile.GetBool("bVocodeStop");i++){
-						oq.Read(lb);
-						rb = YAPI.Volume(lb,iGain);
+						outputQueue.Read(slice);
+						scaledSlice = YAPI.Volume(slice,iGain);
 						if(profile.GetBool("bLineOut"))
-							line.write(YAPI.Double2Byte(rb),0,rb.Length*2);
+							line.write(YAPI.Double2Byte(scaledSlice),0,scaledSlice.Length*2);
 						if(profile.GetBool("bFileSave"))
-							fw.Write(YAPI.Double2Byte(rb),(int)rb.Length*2);
-						tickCount += (ulong)rb.Length * 2;
+							fileSave.Write(YAPI.Double2Byte(scaledSlice),scaledSlice.Length*2);
+						tickCount += (ulong)scaledSlice.Length * 2;
 						int percent = (int)(tickCount * 1000UL * 10000UL / (ulong)(aisModulator.getFormat().getSampleRate() * 2L) * 100UL / fileLength);
 						if(percent > oldUpdate){
 							oldUpdate = percent;
@@ -257,13 +249,13 @@ namespace QuaviNor.DSP
 					}
 				}
 				else{
-					mrsi = YAPI.Double2Int16(tempModulator,windowLength);
-					o2 = YAPI.Double2Int16(tempCarrier,windowLength);
-					CookWindow(mrsi,o2,o,windowLength);
-					Array.Copy(o,temp,windowLength);
+					modulatorWindow = YAPI.Double2Int16(tempModulator,windowLength);
+					carrierWindow = YAPI.Double2Int16(tempCarrier,windowLength);
+					CookWindow(modulatorWindow,carrierWindow,window,windowLength);
+					Array.Copy(window,currentWindow,windowLength);
 					for(int i = 0;i<windowOverlap;i++)
-						temp[i] = ((temp[i] * i) + (buf[windowLength - windowOverlap + i] * (windowOverlap - i))) / windowOverlap;
-					oq.Write(temp,0,modulatorSampleCount);
+						currentWindow[i] = ((currentWindow[i] * i) + (previousWindow[windowLength - windowOverlap + i] * (windowOverlap - i))) / windowOverlap;
+					outputQueue.Write(currentWindow,0,modulatorSampleCount);
 				}
 				firstWindow = false;
 			}
@@ -271,24 +263,24 @@ namespace QuaviNor.DSP
 			//あとしまつ
 			
 			///残ったデータを吐き出す
-			int qs = oq.QueueSizeInSamples();
-			if(qs == 0){
+			int remaining = outputQueue.QueueSizeInSamples();
+			if(remaining == 0){
 				if(profile.GetBool("bFileSave")){
-					fw.Close();
+					fileSave.Close();
 					profile.WriteBool("bFileSave",false);
 				}
 				return;
 			}
-			lb = new double[qs];
-			rb = new double[qs];
-			oq.Read(lb,0,qs);
-			rb = YAPI.Volume(lb,iGain);
+			slice = new double[remaining];
+			scaledSlice = new double[remaining];
+			outputQueue.Read(slice,0,remaining);
+			scaledSlice = YAPI.Volume(slice,iGain);
 			if(profile.GetBool("bLineOut"))
-				line.write(YAPI.Double2Byte(rb),0,qs*2);
+				line.write(YAPI.Double2Byte(scaledSlice),0,remaining*2);
 			if(profile.GetBool("bFileSave"))
-				fw.Write(YAPI.Double2Byte(rb),qs*2);
+				fileSave.Write(YAPI.Double2Byte(scaledSlice),remaining*2);
 			if(profile.GetBool("bFileSave")){
-				fw.Close();
+				fileSave.Close();
 				profile.WriteBool("bFileSave",false);
 			}
 			profile.Send_UpdateEvent(this,100);
