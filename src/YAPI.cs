@@ -90,7 +90,7 @@ namespace QuaviNor
         /// <summary>
         /// The first length samples as doubles.
         /// </summary>
-        public static double[] Double2Int16(short[] samples, int length)
+        public static double[] Int16ToDouble(short[] samples, int length)
         {
             double[] result = new double[length];
             for (int i = 0; i < length; i++)

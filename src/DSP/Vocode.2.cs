@@ -343,8 +343,8 @@ namespace QuaviNor.DSP
 
 				if (r == (windowLength - windowOverlap))
 				{
-					ps_in1 = QuaviNor.YAPI.Double2Int16(ibuf1, windowLength);
-					ps_in2 = QuaviNor.YAPI.Double2Int16(ibuf2, windowLength);
+					ps_in1 = QuaviNor.YAPI.Int16ToDouble(ibuf1, windowLength);
+					ps_in2 = QuaviNor.YAPI.Int16ToDouble(ibuf2, windowLength);
 
 					CookWindow(ps_in1, ps_in2, ps_out, windowLength);
 
@@ -420,8 +420,8 @@ namespace QuaviNor.DSP
 				}
 				else
 				{
-					ps_in1 = QuaviNor.YAPI.Double2Int16(ibuf1, windowLength);
-					ps_in2 = QuaviNor.YAPI.Double2Int16(ibuf2, windowLength);
+					ps_in1 = QuaviNor.YAPI.Int16ToDouble(ibuf1, windowLength);
+					ps_in2 = QuaviNor.YAPI.Int16ToDouble(ibuf2, windowLength);
 
 					CookWindow(ps_in1, ps_in2, ps_out, windowLength);
 

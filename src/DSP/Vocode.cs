@@ -209,8 +209,8 @@ namespace QuaviNor.DSP
 
 				if(modulatorSampleCount == windowLength - windowOverlap){
 					
-					modulatorWindow = YAPI.Double2Int16(tempModulator,windowLength);
-					carrierWindow = YAPI.Double2Int16(tempCarrier,windowLength);
+					modulatorWindow = YAPI.Int16ToDouble(tempModulator,windowLength);
+					carrierWindow = YAPI.Int16ToDouble(tempCarrier,windowLength);
 					CookWindow(modulatorWindow,carrierWindow,window,windowLength);
 					if(firstWindow){
 						Array.Copy(window,currentWindow,windowLength);
@@ -249,8 +249,8 @@ namespace QuaviNor.DSP
 					}
 				}
 				else{
-					modulatorWindow = YAPI.Double2Int16(tempModulator,windowLength);
-					carrierWindow = YAPI.Double2Int16(tempCarrier,windowLength);
+					modulatorWindow = YAPI.Int16ToDouble(tempModulator,windowLength);
+					carrierWindow = YAPI.Int16ToDouble(tempCarrier,windowLength);
 					CookWindow(modulatorWindow,carrierWindow,window,windowLength);
 					Array.Copy(window,currentWindow,windowLength);
 					for(int i = 0;i<windowOverlap;i++)

@@ -478,7 +478,7 @@ namespace QuaviNor.Tests
             byte[] wide = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(new byte[] { 0x80, 0xFF, 0x00 }, 8, 16, false);
             Check(BitConverter.ToInt16(wide, 0) == 0 && BitConverter.ToInt16(wide, 2) == 127 * 256 && BitConverter.ToInt16(wide, 4) == -32768,
                 "unsigned 8-bit to signed 16-bit");
-            double[] d = YAPI.Double2Int16(new short[] { 16384, -32768 }, 2);
+            double[] d = YAPI.Int16ToDouble(new short[] { 16384, -32768 }, 2);
             byte[] b = YAPI.Double2Byte(YAPI.Volume(d, 300));
             Check(BitConverter.ToInt16(b, 0) == 32767 && BitConverter.ToInt16(b, 2) == -32768, "gain in percent, clipped to 16 bits");
         }
