@@ -44,7 +44,7 @@ namespace QuaviNor
             this.buttonPitchInc = new System.Windows.Forms.Button();
             this.buttonHighLimitDec = new System.Windows.Forms.Button();
             this.buttonHighLimitInc = new System.Windows.Forms.Button();
-            this.buttonLowLimit = new System.Windows.Forms.Button();
+            this.buttonLowLimitDec = new System.Windows.Forms.Button();
             this.buttonLowLimitInc = new System.Windows.Forms.Button();
             this.comboBoxCarrier = new System.Windows.Forms.ComboBox();
             this.buttonVoiceFile = new System.Windows.Forms.Button();
@@ -341,15 +341,15 @@ namespace QuaviNor
             this.buttonHighLimitInc.UseVisualStyleBackColor = true;
             this.buttonHighLimitInc.Click += new System.EventHandler(this.buttonHighLimitInc_Click);
             // 
-            // buttonLowLimit
+            // buttonLowLimitDec
             // 
-            this.buttonLowLimit.Location = new System.Drawing.Point(105, 175);
-            this.buttonLowLimit.Name = "buttonLowLimit";
-            this.buttonLowLimit.Size = new System.Drawing.Size(34, 23);
-            this.buttonLowLimit.TabIndex = 44;
-            this.buttonLowLimit.Text = "<";
-            this.buttonLowLimit.UseVisualStyleBackColor = true;
-            this.buttonLowLimit.Click += new System.EventHandler(this.buttonLowLimit_Click);
+            this.buttonLowLimitDec.Location = new System.Drawing.Point(105, 175);
+            this.buttonLowLimitDec.Name = "buttonLowLimitDec";
+            this.buttonLowLimitDec.Size = new System.Drawing.Size(34, 23);
+            this.buttonLowLimitDec.TabIndex = 44;
+            this.buttonLowLimitDec.Text = "<";
+            this.buttonLowLimitDec.UseVisualStyleBackColor = true;
+            this.buttonLowLimitDec.Click += new System.EventHandler(this.buttonLowLimitDec_Click);
             // 
             // buttonLowLimitInc
             // 
@@ -427,7 +427,7 @@ namespace QuaviNor
             this.groupBoxadvanced.Controls.Add(this.comboBoxWindowLength);
             this.groupBoxadvanced.Controls.Add(this.buttonLowLimitInc);
             this.groupBoxadvanced.Controls.Add(this.label8);
-            this.groupBoxadvanced.Controls.Add(this.buttonLowLimit);
+            this.groupBoxadvanced.Controls.Add(this.buttonLowLimitDec);
             this.groupBoxadvanced.Controls.Add(this.textBoxLowLimit);
             this.groupBoxadvanced.Controls.Add(this.buttonHighLimitInc);
             this.groupBoxadvanced.Controls.Add(this.label10);
@@ -727,7 +727,7 @@ namespace QuaviNor
         private System.Windows.Forms.Button buttonPitchInc;
         private System.Windows.Forms.Button buttonHighLimitDec;
         private System.Windows.Forms.Button buttonHighLimitInc;
-        private System.Windows.Forms.Button buttonLowLimit;
+        private System.Windows.Forms.Button buttonLowLimitDec;
         private System.Windows.Forms.Button buttonLowLimitInc;
         private System.Windows.Forms.ComboBox comboBoxCarrier;
         private System.Windows.Forms.Button buttonVoiceFile;

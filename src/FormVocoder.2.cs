@@ -60,7 +60,7 @@ namespace QuaviNor
 	        ySliderVolume.Position = 0 ;
 	        ySliderVolume.Visible = true;
             groupBoxBasic.Controls.Add(ySliderVolume);
-	        ySliderVolume.PositionChanged += new EventHandler(ySlider_PositionChanged);
+	        ySliderVolume.PositionChanged += new EventHandler(ySliderVolume_PositionChanged);
 
             bitmapFilter = new Bitmap(this.GetType(), "image.channelFilter.png");
 
@@ -193,7 +193,7 @@ namespace QuaviNor
         }
         private void ySliderPitch_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iPitch", (int)ySliderPitch.Position);
+            profile.WriteInt("iPitch", ySliderPitch.Position);
             textBoxPitch.Text = profile.GetInt("iPitch").ToString();
         }
 
@@ -203,11 +203,11 @@ namespace QuaviNor
         /// </summary>
         private void ySliderFilterLow_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iLowLimit", (int)ySliderFilterLow.Position);
+            profile.WriteInt("iLowLimit", ySliderFilterLow.Position);
 	        if( ySliderFilterHigh.Position < ySliderFilterLow.Position )
 	        {
 		        ySliderFilterHigh.Position = ySliderFilterLow.Position;
-		        profile.WriteInt("iHighLimit", (int)ySliderFilterHigh.Position);
+		        profile.WriteInt("iHighLimit", ySliderFilterHigh.Position);
 	        }
 	        textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
 	        textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -219,8 +219,8 @@ namespace QuaviNor
         /// </summary>
         private void ySliderChannel_PositionChanged(object sender, EventArgs e)
         {
-            SyncPitchAndFilter((int)ySliderChannel.Position);
-            profile.WriteInt("iChannelCount", (int)ySliderChannel.Position);
+            SyncPitchAndFilter(ySliderChannel.Position);
+            profile.WriteInt("iChannelCount", ySliderChannel.Position);
 	        textBoxChannelCount.Text = profile.GetInt("iChannelCount").ToString();
         }
 
@@ -230,22 +230,20 @@ namespace QuaviNor
         /// </summary>
         private void ySliderFilterHigh_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iHighLimit", (int)ySliderFilterHigh.Position);
+            profile.WriteInt("iHighLimit", ySliderFilterHigh.Position);
 	        if( ySliderFilterHigh.Position < ySliderFilterLow.Position )
 	        {
 		        ySliderFilterLow.Position = ySliderFilterHigh.Position;
-		        profile.WriteInt("iLowLimit", (int)ySliderFilterLow.Position);
+		        profile.WriteInt("iLowLimit", ySliderFilterLow.Position);
 	        }
 	        textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
 	        textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
         }
 
 
-        private void ySlider_PositionChanged(object sender, EventArgs e)
+        private void ySliderVolume_PositionChanged(object sender, EventArgs e)
         {
-            double d = ySliderVolume.Position;
-            d = d / ySliderVolume.Maximum;
-            profile.WriteInt("iVolume", (int)ySliderVolume.Position);
+            profile.WriteInt("iVolume", ySliderVolume.Position);
         }
 
         /// <summary>
@@ -871,7 +869,7 @@ namespace QuaviNor
 		        if( ySliderFilterHigh.Position < ySliderFilterLow.Position )
 		        {
 			        ySliderFilterLow.Position = ySliderFilterHigh.Position;
-			        profile.WriteInt("iLowLimit", (int)ySliderFilterLow.Position);
+			        profile.WriteInt("iLowLimit", ySliderFilterLow.Position);
 		        }
 		        textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
 		        textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -923,7 +921,7 @@ namespace QuaviNor
             if (ySliderFilterHigh.Position < ySliderFilterLow.Position)
             {
                 ySliderFilterLow.Position = ySliderFilterHigh.Position;
-                profile.WriteInt("iLowLimit", (int)ySliderFilterLow.Position);
+                profile.WriteInt("iLowLimit", ySliderFilterLow.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -945,7 +943,7 @@ namespace QuaviNor
         /// <summary>
         /// Lowering the low cutoff cannot break low &lt;= high, so no adjustment is needed here.
         /// </summary>
-        private void buttonLowLimit_Click(object sender, EventArgs e)
+        private void buttonLowLimitDec_Click(object sender, EventArgs e)
         {
 	        int iFilterLow = profile.GetInt("iLowLimit");
 	        if( iFilterLow == ySliderFilterHigh.Minimum ) return;
@@ -966,7 +964,7 @@ namespace QuaviNor
             if (ySliderFilterHigh.Position < ySliderFilterLow.Position)
             {
                 ySliderFilterHigh.Position = ySliderFilterLow.Position;
-                profile.WriteInt("iHighLimit", (int)ySliderFilterHigh.Position);
+                profile.WriteInt("iHighLimit", ySliderFilterHigh.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();

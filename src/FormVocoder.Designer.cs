@@ -54,7 +54,7 @@ namespace QuaviNor
             this.buttonPitchInc = new System.Windows.Forms.Button();
             this.buttonHighLimitDec = new System.Windows.Forms.Button();
             this.buttonHighLimitInc = new System.Windows.Forms.Button();
-            this.buttonLowLimit = new System.Windows.Forms.Button();
+            this.buttonLowLimitDec = new System.Windows.Forms.Button();
             this.buttonLowLimitInc = new System.Windows.Forms.Button();
             this.comboBoxCarrier = new System.Windows.Forms.ComboBox();
             this.buttonVoiceFile = new System.Windows.Forms.Button();
@@ -388,18 +388,18 @@ namespace QuaviNor
             this.buttonHighLimitInc.UseVisualStyleBackColor = true;
             this.buttonHighLimitInc.Click += new System.EventHandler(this.buttonHighLimitInc_Click);
             // 
-            // buttonLowLimit
+            // buttonLowLimitDec
             // 
-            this.buttonLowLimit.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.buttonLowLimit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.buttonLowLimit.Image = global::QuaviNor.Properties.Resources.button34x24;
-            this.buttonLowLimit.Location = new System.Drawing.Point(102, 569);
-            this.buttonLowLimit.Name = "buttonLowLimit";
-            this.buttonLowLimit.Size = new System.Drawing.Size(34, 23);
-            this.buttonLowLimit.TabIndex = 44;
-            this.buttonLowLimit.Text = "<";
-            this.buttonLowLimit.UseVisualStyleBackColor = true;
-            this.buttonLowLimit.Click += new System.EventHandler(this.buttonLowLimit_Click);
+            this.buttonLowLimitDec.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buttonLowLimitDec.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonLowLimitDec.Image = global::QuaviNor.Properties.Resources.button34x24;
+            this.buttonLowLimitDec.Location = new System.Drawing.Point(102, 569);
+            this.buttonLowLimitDec.Name = "buttonLowLimitDec";
+            this.buttonLowLimitDec.Size = new System.Drawing.Size(34, 23);
+            this.buttonLowLimitDec.TabIndex = 44;
+            this.buttonLowLimitDec.Text = "<";
+            this.buttonLowLimitDec.UseVisualStyleBackColor = true;
+            this.buttonLowLimitDec.Click += new System.EventHandler(this.buttonLowLimitDec_Click);
             // 
             // buttonLowLimitInc
             // 
@@ -753,7 +753,7 @@ namespace QuaviNor
             this.Controls.Add(this.buttonReset);
             this.Controls.Add(this.buttonChannelDec);
             this.Controls.Add(this.label5);
-            this.Controls.Add(this.buttonLowLimit);
+            this.Controls.Add(this.buttonLowLimitDec);
             this.Controls.Add(this.checkBoxShowAdvanced);
             this.Controls.Add(this.buttonHighLimitDec);
             this.Controls.Add(this.buttonChannelInc);
@@ -808,7 +808,7 @@ namespace QuaviNor
         private System.Windows.Forms.Button buttonPitchInc;
         private System.Windows.Forms.Button buttonHighLimitDec;
         private System.Windows.Forms.Button buttonHighLimitInc;
-        private System.Windows.Forms.Button buttonLowLimit;
+        private System.Windows.Forms.Button buttonLowLimitDec;
         private System.Windows.Forms.Button buttonLowLimitInc;
         private System.Windows.Forms.ComboBox comboBoxCarrier;
         private System.Windows.Forms.Button buttonVoiceFile;

@@ -115,7 +115,7 @@ namespace QuaviNor
             // The custom sliders are added in code, not by the designer, so their positions here
             // are the only layout they get.
             this.Controls.Add(ySliderVolume);
-            ySliderVolume.PositionChanged += new EventHandler(ySlider_PositionChanged);
+            ySliderVolume.PositionChanged += new EventHandler(ySliderVolume_PositionChanged);
 
             // Channel
             bitmapFilter = new Bitmap(this.GetType(), "image.AOBar.png");
@@ -304,7 +304,7 @@ namespace QuaviNor
             // The text is built once per call and shown modally, so the menu handler blocks until
             // the box is closed.
             QuaviNor.GUI.YFormAbout f = new QuaviNor.GUI.YFormAbout(aboutInfo);
-            f.Text = "About " + Application.ProductName; ;
+            f.Text = "About " + Application.ProductName;
             f.ShowDialog();
         }
 
@@ -314,7 +314,7 @@ namespace QuaviNor
         /// </summary>
         private void ySliderPitch_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iPitch", (int)this.ySliderPitch.Position);
+            profile.WriteInt("iPitch", this.ySliderPitch.Position);
             textBoxPitch.Text = profile.GetInt("iPitch").ToString();
         }
 
@@ -324,11 +324,11 @@ namespace QuaviNor
         /// </summary>
         private void ySliderFilterLow_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iLowLimit", (int)this.ySliderFilterLow.Position);
+            profile.WriteInt("iLowLimit", this.ySliderFilterLow.Position);
             if (this.ySliderFilterHigh.Position < this.ySliderFilterLow.Position)
             {
                 this.ySliderFilterHigh.Position = this.ySliderFilterLow.Position;
-                profile.WriteInt("iHighLimit", (int)this.ySliderFilterHigh.Position);
+                profile.WriteInt("iHighLimit", this.ySliderFilterHigh.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -340,8 +340,8 @@ namespace QuaviNor
         /// </summary>
         private void ySliderChannel_PositionChanged(object sender, EventArgs e)
         {
-            SyncPitchAndFilter((int)this.ySliderChannel.Position);
-            profile.WriteInt("iChannelCount", (int)this.ySliderChannel.Position);
+            SyncPitchAndFilter(this.ySliderChannel.Position);
+            profile.WriteInt("iChannelCount", this.ySliderChannel.Position);
             textBoxChannelCount.Text = profile.GetInt("iChannelCount").ToString();
         }
 
@@ -351,11 +351,11 @@ namespace QuaviNor
         /// </summary>
         private void ySliderFilterHigh_PositionChanged(object sender, EventArgs e)
         {
-            profile.WriteInt("iHighLimit", (int)this.ySliderFilterHigh.Position);
+            profile.WriteInt("iHighLimit", this.ySliderFilterHigh.Position);
             if (this.ySliderFilterHigh.Position < this.ySliderFilterLow.Position)
             {
                 this.ySliderFilterLow.Position = this.ySliderFilterHigh.Position;
-                profile.WriteInt("iLowLimit", (int)this.ySliderFilterLow.Position);
+                profile.WriteInt("iLowLimit", this.ySliderFilterLow.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -364,11 +364,9 @@ namespace QuaviNor
         /// <summary>
         /// The profile keeps the raw slider position on the 0 to 1000 scale, not a fraction.
         /// </summary>
-        private void ySlider_PositionChanged(object sender, EventArgs e)
+        private void ySliderVolume_PositionChanged(object sender, EventArgs e)
         {
-            double volume = ySliderVolume.Position;
-            volume /= ySliderVolume.Maximum;
-            profile.WriteInt("iVolume", (int)ySliderVolume.Position);
+            profile.WriteInt("iVolume", ySliderVolume.Position);
         }
 
         /// <summary>
@@ -1068,7 +1066,7 @@ namespace QuaviNor
                 if (this.ySliderFilterHigh.Position < this.ySliderFilterLow.Position)
                 {
                     this.ySliderFilterLow.Position = this.ySliderFilterHigh.Position;
-                    profile.WriteInt("iLowLimit", (int)this.ySliderFilterLow.Position);
+                    profile.WriteInt("iLowLimit", this.ySliderFilterLow.Position);
                 }
                 textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
                 textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -1139,7 +1137,7 @@ namespace QuaviNor
             if (this.ySliderFilterHigh.Position < this.ySliderFilterLow.Position)
             {
                 this.ySliderFilterLow.Position = this.ySliderFilterHigh.Position;
-                profile.WriteInt("iLowLimit", (int)this.ySliderFilterLow.Position);
+                profile.WriteInt("iLowLimit", this.ySliderFilterLow.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -1166,7 +1164,7 @@ namespace QuaviNor
         /// Both cutoff sliders have minimum 0, so comparing with the high slider's minimum stops
         /// the low cutoff at 0.
         /// </summary>
-        private void buttonLowLimit_Click(object sender, EventArgs e)
+        private void buttonLowLimitDec_Click(object sender, EventArgs e)
         {
             int tmp = profile.GetInt("iLowLimit");
             if (tmp == this.ySliderFilterHigh.Minimum)
@@ -1197,7 +1195,7 @@ namespace QuaviNor
             if (this.ySliderFilterHigh.Position < this.ySliderFilterLow.Position)
             {
                 this.ySliderFilterHigh.Position = this.ySliderFilterLow.Position;
-                profile.WriteInt("iHighLimit", (int)this.ySliderFilterHigh.Position);
+                profile.WriteInt("iHighLimit", this.ySliderFilterHigh.Position);
             }
             textBoxHighLimit.Text = profile.GetInt("iHighLimit").ToString();
             textBoxLowLimit.Text = profile.GetInt("iLowLimit").ToString();
@@ -1350,7 +1348,6 @@ namespace QuaviNor
         private void ClickVoiceFileOpen()
         {
             OpenFileDialog openFileDialogModulator = new OpenFileDialog();
-            string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             openFileDialogModulator.InitialDirectory = profile.GetString("sVoiceFiles");
             // The voice accepts WAV, AIFF, WMA and MP3 directly, while the carrier dialog offers
             // WAV only and leaves other formats to the import button.
