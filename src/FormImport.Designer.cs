@@ -207,7 +207,7 @@ namespace QuaviNor
 			modelImport.DoWork(false);
 			profile.WriteBool("bCheckBoxImportAll", bCheckBoxImportAll);
 		}
-		void modelImport_Model_Event(object sender, EventArgs e)
+		void modelImport_Model_Event_ReportProgress(object sender, EventArgs e)
 		{
 			try
 			{
@@ -291,7 +291,7 @@ namespace QuaviNor
 		void WorkerThread()
 		{
 			ModelImport modelImport = new ModelImport(profile);
-			modelImport.Model_Event_ReportProgress += new EventHandler(modelImport_Model_Event);
+			modelImport.Model_Event_ReportProgress += new EventHandler(modelImport_Model_Event_ReportProgress);
 			modelImport.Model_Event_ReportProgressDone += new EventHandler(modelImport_Model_Event_ReportProgressDone);
 			try
 			{

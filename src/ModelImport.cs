@@ -62,7 +62,7 @@ namespace QuaviNor
             sModelFileToWrite = Path.Combine(profile.GetString("sSoundFiles"), sModelFileToWrite);
             profile.WriteString("sImportedFile", sModelFileToWrite);
 
-            int iBitsPerSample = 44100;
+            int iSamplesPerSec = 44100;
 
             WAVEFORMATEX winWAVEFORMATEX = new WAVEFORMATEX();
 
@@ -82,7 +82,7 @@ namespace QuaviNor
             {
                 throw;
             }
-            winWAVEFORMATEX.wFormatTag = (ushort)1;
+            winWAVEFORMATEX.wFormatTag = 1;
             // For example, 2 channels of 16 bits give 4 bytes per frame; format tag 1 is PCM.
             winWAVEFORMATEX.nBlockAlign = (ushort)(winWAVEFORMATEX.nChannels * winWAVEFORMATEX.wBitsPerSample / 8);
 
@@ -102,7 +102,7 @@ namespace QuaviNor
             try
             {
                 fileWriter.Open(sModelFileToWrite, uWriteChannels, winWAVEFORMATEX.nSamplesPerSec,
-                    uWriteSampleSize, (uint)iBitsPerSample);
+                    uWriteSampleSize, (uint)iSamplesPerSec);
             }
             catch (Exception)
             {
@@ -113,7 +113,7 @@ namespace QuaviNor
             byte[] src = new byte[readSize];
             int nProgress = 0;
             int r = 0;
-            ulong readHandle = 0;
+            ulong readBytes = 0;
             do
             {
                 src = new byte[readSize];
@@ -121,8 +121,8 @@ namespace QuaviNor
 
                 if (r > 0)
                 {
-                    readHandle += (ulong)r;
-                    fileTimePosition = readHandle * 1000 * 10000 / winWAVEFORMATEX.nAvgBytesPerSec;
+                    readBytes += (ulong)r;
+                    fileTimePosition = readBytes * 1000 * 10000 / winWAVEFORMATEX.nAvgBytesPerSec;
 
                     if (profile.GetBool("bCheckBoxImportAll") == true)
                     {
@@ -134,7 +134,7 @@ namespace QuaviNor
                         // r is rescaled to the converted length before writing: 4096 bytes of
                         // 16-bit stereo give 4096 × 16/16 × 1/2 = 2048, and 4096 bytes of 8-bit
                         // mono give 8192.
-                        r = (int)(r * ((double)uWriteSampleSize / (double)winWAVEFORMATEX.wBitsPerSample) * ((double)nWriteChannels / (double)winWAVEFORMATEX.nChannels));
+                        r = (int)(r * ((double)uWriteSampleSize / winWAVEFORMATEX.wBitsPerSample) * ((double)nWriteChannels / winWAVEFORMATEX.nChannels));
                         fileWriter.Write(src3, r);
                     }
                     else
@@ -148,7 +148,7 @@ namespace QuaviNor
                             byte[] src3 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(src2, winWAVEFORMATEX.wBitsPerSample, 
                                 uWriteSampleSize, false);
 
-                            r = (int)(r * ((double)uWriteSampleSize / (double)winWAVEFORMATEX.wBitsPerSample) * ((double)nWriteChannels / (double)winWAVEFORMATEX.nChannels));
+                            r = (int)(r * ((double)uWriteSampleSize / winWAVEFORMATEX.wBitsPerSample) * ((double)nWriteChannels / winWAVEFORMATEX.nChannels));
                             fileWriter.Write(src3, r);
                         }
                     }
@@ -156,7 +156,7 @@ namespace QuaviNor
                     // Bytes are divided by bytes per second first, so progress moves in
                     // whole-second steps: with importFiletimeLength of 100,000,000 and 3.5 seconds
                     // read, 3 × 10,000,000 × 100 / 100,000,000 = 30.
-                    nProgress = (int)((readHandle / winWAVEFORMATEX.nAvgBytesPerSec) * 1000 * 10000 * 100 / importFiletimeLength);
+                    nProgress = (int)((readBytes / winWAVEFORMATEX.nAvgBytesPerSec) * 1000 * 10000 * 100 / importFiletimeLength);
                     // A value of 100 is held back for the report made after both files close.
                     if (nProgress < 100)
                     {
