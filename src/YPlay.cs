@@ -55,9 +55,7 @@ namespace QuaviNor
 
         public int getProgress()
         {
-            int progress = 0;
-
-            return progress;
+            return 0;
         }
 
         public void Start()
@@ -128,8 +126,8 @@ namespace QuaviNor
                             audioFormat.getSampleSizeInBits(), 16, false);
                     // read becomes the converted byte count, so 8192 bytes of 16-bit stereo become
                     // 4096.
-                    read = (int)(read * ((double)16 / audioFormat.getSampleSizeInBits())
-                        * ((double)1 / audioFormat.getChannels()));
+                    read = (int)(read * (16.0 / audioFormat.getSampleSizeInBits())
+                        * (1.0 / audioFormat.getChannels()));
 
                     q.Write(b1, 0, read);
 
