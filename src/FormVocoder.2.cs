@@ -736,7 +736,7 @@ namespace QuaviNor
         {
 	        // Ignores clicks while a vocoding run is active or a stopped one is still finishing, so
 	        // only one worker thread runs at a time.
-	        if( ! profile.GetBool("bVocodeStop", false ) || (vocoderSil != null && vocoderSil.IsAlive) ) return;
+	        if( ! profile.GetBool("bVocodeStop", false ) || (vocoderThread != null && vocoderThread.IsAlive) ) return;
 	        // Clearing both preview flags keeps progress events from being dropped by the update
 	        // handler during vocoding.
 	        profile.WriteBool("bCarrierPlay", false );
@@ -771,8 +771,8 @@ namespace QuaviNor
 	        DisableButtonsWhileVocoding();
 	        // Vocoding runs on its own thread through Run. Stopping is cooperative: the stop
 	        // button only sets bVocodeStop, which the vocoding loop is expected to read.
-	        vocoderSil = new YSil( new ThreadStart(Run) );
-	        vocoderSil.Start();
+	        vocoderThread = new Thread( new ThreadStart(Run) );
+	        vocoderThread.Start();
         }
 
         private void buttonVocodeStop_Click(object sender, EventArgs e)
@@ -780,7 +780,7 @@ namespace QuaviNor
 	        profile.WriteBool("bVocodeStop", true );
         }
 
-        private YSil vocoderSil;
+        private Thread vocoderThread;
         private void FormVocoder_FormClosing(object sender, FormClosingEventArgs e)
         {
 	        if( AmIBusy() )
@@ -792,8 +792,8 @@ namespace QuaviNor
 
 	        // Only reached when nothing is busy. Any leftover worker thread is aborted so it
 	        // cannot outlive the form.
-	        if( vocoderSil != null )
-		        vocoderSil.Abort();
+	        if( vocoderThread != null )
+		        vocoderThread.Abort();
         }
 
         private void comboBoxWindowLength_SelectedIndexChanged(object sender, EventArgs e)

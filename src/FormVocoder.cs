@@ -77,7 +77,7 @@ namespace QuaviNor
         /// Worker started by DoVocoding with Run as its entry point; it keeps its reference after
         /// the run ends, and FormClosing aborts it when the form is not busy.
         /// </summary>
-        private YSil vocoderSil = null;
+        private Thread vocoderThread = null;
 
         /// <summary>
         /// Builds the sliders in code, hooks the profile events, then restores controls from the
@@ -908,7 +908,7 @@ namespace QuaviNor
         private void buttonVocode_Click(object sender, EventArgs e)
         {
             // do not spawn another thread if any of these is true ...
-            if (!profile.GetBool("bVocodeStop", false) || (vocoderSil != null && vocoderSil.IsAlive))
+            if (!profile.GetBool("bVocodeStop", false) || (vocoderThread != null && vocoderThread.IsAlive))
             {
                 return;
             }
@@ -947,8 +947,8 @@ namespace QuaviNor
             profile.WriteBool("bVocodeStop", false);
             DisableButtonsWhileVocoding();
 
-            vocoderSil = new YSil(new ThreadStart(this.Run));
-            vocoderSil.Start();
+            vocoderThread = new Thread(new ThreadStart(this.Run));
+            vocoderThread.Start();
         }
 
         private void buttonVocodeStop_Click(object sender, EventArgs e)
@@ -971,9 +971,9 @@ namespace QuaviNor
             }
             else
             {
-                if (vocoderSil != null)
+                if (vocoderThread != null)
                 {
-                    vocoderSil.Abort();
+                    vocoderThread.Abort();
                 }
             }
         }

@@ -1,5 +1,5 @@
 /*
- * Plays one audio file on a background YSil thread. PlayLoop opens an AudioInputStream and reads
+ * Plays one audio file on a Thread of its own. PlayLoop opens an AudioInputStream and reads
  * it chunk by chunk. It converts each chunk to mono 16-bit, queues the bytes in a YQueue and
  * writes them to an OutputDataLine in fixed blocks. Stop only sets a flag, which the loop checks
  * between reads and between blocks. Status reaches the profile as message, update and done events,
@@ -14,7 +14,7 @@ namespace QuaviNor
 {
     public class YPlay : YRunnable
     {
-        private YSil sil;
+        private Thread thread;
         private YProfile profile;
 
         private string fileToPlay;
@@ -60,8 +60,8 @@ namespace QuaviNor
 
         public void Start()
         {
-            sil = new YSil(new System.Threading.ThreadStart(this.Run));
-            sil.Start();
+            thread = new Thread(new ThreadStart(this.Run));
+            thread.Start();
         }
 
         public void Stop()

@@ -1,8 +1,9 @@
 /*
- * Records the voice from the sound input into a WAV file on a background YSil thread: Start opens
+ * Records the voice from the sound input into a WAV file on a Thread of its own: Start opens
  * the input line in the given format, and Stop ends the recording and returns once the file is
  * closed, so that it can be played or vocoded at once.
  */
+using System.Threading;
 using QuaviNor.ZenriNex;
 
 namespace QuaviNor
@@ -13,7 +14,7 @@ namespace QuaviNor
         private AudioFormat audioFormat;
         private string saveFile;
         private InputDataLine line;
-        private YSil sil;
+        private Thread thread;
         private int bufferSize;
 
         public YRecord(YProfile profile, AudioFormat audioFormat, string saveFile)
@@ -30,14 +31,14 @@ namespace QuaviNor
             line = new InputDataLine();
             line.open(audioFormat, bufferSize);
             line.start();
-            sil = new YSil(new System.Threading.ThreadStart(Run));
-            sil.Start();
+            thread = new Thread(new ThreadStart(Run));
+            thread.Start();
         }
 
         public void Stop()
         {
             line.stop();
-            sil.Join();
+            thread.Join();
         }
 
         public void Run()
