@@ -81,8 +81,8 @@ namespace QuaviNor
 
 			// Times are kept in 100-nanosecond units: seconds times 10,000,000. A start of 2.5 s
 			// becomes 25,000,000. Negative inputs do not fit an unsigned cast.
-			UInt64 inmicrosecondsimportStartPosition = (UInt64)(profile.GetDouble("dImportStartPosition", 0.0) * 1000 * 1000 * 10);
-			UInt64 inmicrosecondsLength = (UInt64)(profile.GetDouble("dImportLength", 0.0) * 1000 * 1000 * 10);
+			UInt64 importStartPosition = (UInt64)(profile.GetDouble("dImportStartPosition", 0.0) * 1000 * 1000 * 10);
+			UInt64 importLength = (UInt64)(profile.GetDouble("dImportLength", 0.0) * 1000 * 1000 * 10);
 			UInt64 fileDuration = fileRead.GetFileDuration();
 			UInt64 time = 0ul;
 
@@ -102,7 +102,7 @@ namespace QuaviNor
 			byte[] buffer = new byte[byteStandardLength];
 			int percentDone = 0;
 			int length = 0;
-			UInt64 timeTotal = 0;
+			UInt64 readBytes = 0;
 
 			do
 			{
@@ -112,14 +112,14 @@ namespace QuaviNor
 				length = fileRead.Read(buffer, 0, buffer.Length);
 				if (length > 0)
 				{
-					timeTotal += (ulong)length;
+					readBytes += (ulong)length;
 					// Time is taken at the end of the chunk just read, so a chunk is kept only if
 					// its end falls inside the segment; the segment edges are accurate to one
 					// chunk.
-					time = timeTotal * 1000 * 1000 * 10 / Format.nAvgBytesPerSec;
+					time = readBytes * 1000 * 1000 * 10 / Format.nAvgBytesPerSec;
 
 					if (profile.GetBool("bCheckBoxImportAll") ||
-						((inmicrosecondsimportStartPosition <= time) && (time <= inmicrosecondsimportStartPosition + inmicrosecondsLength)))
+						((importStartPosition <= time) && (time <= importStartPosition + importLength)))
 					{
 						byte[] streamNew = YAPI.ByteStreamMonoStereoConvert(buffer, (int)Format.nChannels, (int)Format.wBitsPerSample, exportchannels, false);
 						byte[] streamNew2 = YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(streamNew, (int)Format.wBitsPerSample, exportbitsPerSample, false);
@@ -131,7 +131,7 @@ namespace QuaviNor
 					}
 					// Integer division by nAvgBytesPerSec comes first, so the percentage only
 					// moves in whole seconds of input.
-					percentDone = (int)(timeTotal / Format.nAvgBytesPerSec * 1000 * 1000 * 10 * 100 / fileDuration);
+					percentDone = (int)(readBytes / Format.nAvgBytesPerSec * 1000 * 1000 * 10 * 100 / fileDuration);
 					if (percentDone < 100)
 					{
 						if (bReport)

@@ -63,7 +63,7 @@ namespace QuaviNor.DSP
 			}
 
 			double[] template1 = new double[output.Length];
-			int diff = 0;
+			int targetChannel = 0;
 
 			if (bModulator)
 			{
@@ -77,13 +77,13 @@ namespace QuaviNor.DSP
 					// Moves each modulator band iPitch bands along. Targets falling outside the
 					// front half of the spectrum are skipped, leaving zeros, so shifted-out bands go
 					// silent.
-					diff = (c) + iPitch;
+					targetChannel = (c) + iPitch;
 
 					n = 0;
 					a = c * eachChannelLength;
 					b = windowLength - a - 2;
 
-					int dsta = diff * eachChannelLength;
+					int dsta = targetChannel * eachChannelLength;
 					int dstb = windowLength - dsta - 2;
 
 					while (n < blockLen)
@@ -219,25 +219,21 @@ namespace QuaviNor.DSP
 			int windowLength = profile.GetInt("iWindowLength");
 			int volume = profile.GetInt("iVolume");
 
-			QuaviNor.FFT fft = new QuaviNor.FFT();
-
 			int r = 0;
 
-			bool flag = true;
-			double[] ps_in1;
-			double[] ps_in2;
-			double[] ps_out = new double[windowLength];
-			double[] ps_temp3 = new double[windowLength];
-			double[] ps_ifft1 = new double[windowLength];
-			double[] ps_ifft2 = new double[windowLength];
-			Int16[] ibuf1 = new Int16[windowLength];
-			Int16[] ibuf2 = new Int16[windowLength];
-			double[] ifft1 = new double[lineBufferSize / 2];
-			double[] ifft2 = new double[lineBufferSize / 2];
+			bool firstWindow = true;
+			double[] modulatorWindow;
+			double[] carrierWindow;
+			double[] window = new double[windowLength];
+			double[] previousWindow = new double[windowLength];
+			double[] currentWindow = new double[windowLength];
+			double[] swap = new double[windowLength];
+			Int16[] tempModulator = new Int16[windowLength];
+			Int16[] tempCarrier = new Int16[windowLength];
+			double[] slice = new double[lineBufferSize / 2];
+			double[] scaledSlice = new double[lineBufferSize / 2];
 
-			QuaviNor.YDoubleQueue queue_updn = new QuaviNor.YDoubleQueue();
-			QuaviNor.YDoubleQueue queue_upup = new QuaviNor.YDoubleQueue();
-			QuaviNor.YDoubleQueue queue_workvolume = new QuaviNor.YDoubleQueue();
+			QuaviNor.YDoubleQueue outputQueue = new QuaviNor.YDoubleQueue();
 			QuaviNor.YQueue queueInputCarrier = new QuaviNor.YQueue();
 			QuaviNor.YQueue queueInputModulator = new QuaviNor.YQueue();
 
@@ -260,7 +256,7 @@ namespace QuaviNor.DSP
 
 				// The first window has no earlier window to overlap with, so it reads a full
 				// window of new samples.
-				if (flag)
+				if (firstWindow)
 				{
 					windowOverlap = 0;
 				}
@@ -269,13 +265,13 @@ namespace QuaviNor.DSP
 					windowOverlap = profile.GetInt("iWindowOverlap");
 				}
 
-				// Each pass reads only the new samples; the first windowOverlap slots of ibuf1 and
-				// ibuf2 hold the tail kept from the last window.
-				byte[] inbuf1 = new Byte[(windowLength - windowOverlap) * 2];
-				byte[] inbuf2 = new Byte[(windowLength - windowOverlap) * 2];
+				// Each pass reads only the new samples; the first windowOverlap slots of tempModulator and
+				// tempCarrier hold the tail kept from the last window.
+				byte[] modulatorRead = new Byte[(windowLength - windowOverlap) * 2];
+				byte[] carrierRead = new Byte[(windowLength - windowOverlap) * 2];
 
 				int length = 0;
-				int q = 0;
+				int blockCount = 0;
 				do
 				{
 					length = aisModulator.read(modulatorInput, 0, modulatorInput.Length);
@@ -283,25 +279,25 @@ namespace QuaviNor.DSP
 					{
 						break;
 					}
-					byte[] MonoUnSigned = QuaviNor.YAPI.ByteStreamMonoStereoConvert(modulatorInput, aisModulator.getFormat().getChannels(), aisModulator.getFormat().getSampleSizeInBits(), 1, false);
-					byte[] SampleSize_16Signed = QuaviNor.YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(MonoUnSigned, aisModulator.getFormat().getSampleSizeInBits(), 16, false);
+					byte[] mono = QuaviNor.YAPI.ByteStreamMonoStereoConvert(modulatorInput, aisModulator.getFormat().getChannels(), aisModulator.getFormat().getSampleSizeInBits(), 1, false);
+					byte[] mono16 = QuaviNor.YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(mono, aisModulator.getFormat().getSampleSizeInBits(), 16, false);
 					length = (int)(length * (16.0 / aisModulator.getFormat().getSampleSizeInBits()) * (1.0 / aisModulator.getFormat().getChannels()));
 					if (length > 0)
 					{
-						queueInputModulator.Write(SampleSize_16Signed, 0, length);
+						queueInputModulator.Write(mono16, 0, length);
 					}
-					q = queueInputModulator.QueueSizeInBytes() / inbuf1.Length;
+					blockCount = queueInputModulator.QueueSizeInBytes() / modulatorRead.Length;
 				}
-				while (q == 0);
+				while (blockCount == 0);
 
-				q = queueInputModulator.QueueSizeInBytes() / inbuf1.Length;
-				if (q > 0)
+				blockCount = queueInputModulator.QueueSizeInBytes() / modulatorRead.Length;
+				if (blockCount > 0)
 				{
-					queueInputModulator.Read(inbuf1);
+					queueInputModulator.Read(modulatorRead);
 
 					for (int i = 0; i < (windowLength - windowOverlap); i++)
 					{
-						ibuf1[i + windowOverlap] = BitConverter.ToInt16(inbuf1, i * sizeof(Int16));
+						tempModulator[i + windowOverlap] = BitConverter.ToInt16(modulatorRead, i * sizeof(Int16));
 					}
 					r = windowLength - windowOverlap;
 				}
@@ -322,81 +318,81 @@ namespace QuaviNor.DSP
 					{
 						break;
 					}
-					byte[] MonoUnSigned = QuaviNor.YAPI.ByteStreamMonoStereoConvert(carrierInput, aisCarrier.getFormat().getChannels(), aisCarrier.getFormat().getSampleSizeInBits(), 1, false);
-					byte[] SampleSize_16Signed = QuaviNor.YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(MonoUnSigned, aisCarrier.getFormat().getSampleSizeInBits(), 16, false);
+					byte[] mono = QuaviNor.YAPI.ByteStreamMonoStereoConvert(carrierInput, aisCarrier.getFormat().getChannels(), aisCarrier.getFormat().getSampleSizeInBits(), 1, false);
+					byte[] mono16 = QuaviNor.YAPI.ByteStreamBitSizeConvert_16_8_to_8_16(mono, aisCarrier.getFormat().getSampleSizeInBits(), 16, false);
 					length = (int)(length * (16.0 / aisCarrier.getFormat().getSampleSizeInBits()) * (1.0 / aisCarrier.getFormat().getChannels()));
-					queueInputCarrier.Write(SampleSize_16Signed, 0, length);
-					q = queueInputCarrier.QueueSizeInBytes() / inbuf2.Length;
+					queueInputCarrier.Write(mono16, 0, length);
+					blockCount = queueInputCarrier.QueueSizeInBytes() / carrierRead.Length;
 				}
-				while (q == 0);
+				while (blockCount == 0);
 
-				if (q > 0)
+				if (blockCount > 0)
 				{
-					queueInputCarrier.Read(inbuf2);
+					queueInputCarrier.Read(carrierRead);
 
 					for (int i = 0; i < (windowLength - windowOverlap); i++)
 					{
-						ibuf2[i + windowOverlap] = BitConverter.ToInt16(inbuf2, i * sizeof(Int16));
+						tempCarrier[i + windowOverlap] = BitConverter.ToInt16(carrierRead, i * sizeof(Int16));
 					}
 				}
 
 
 				if (r == (windowLength - windowOverlap))
 				{
-					ps_in1 = QuaviNor.YAPI.Int16ToDouble(ibuf1, windowLength);
-					ps_in2 = QuaviNor.YAPI.Int16ToDouble(ibuf2, windowLength);
+					modulatorWindow = QuaviNor.YAPI.Int16ToDouble(tempModulator, windowLength);
+					carrierWindow = QuaviNor.YAPI.Int16ToDouble(tempCarrier, windowLength);
 
-					CookWindow(ps_in1, ps_in2, ps_out, windowLength);
+					CookWindow(modulatorWindow, carrierWindow, window, windowLength);
 
-					if (flag)
+					if (firstWindow)
 					{
-						Array.Copy(ps_out, ps_ifft1, windowLength);
-						queue_updn.Write(ps_ifft1, 0, windowLength - windowOverlap);
+						Array.Copy(window, currentWindow, windowLength);
+						outputQueue.Write(currentWindow, 0, windowLength - windowOverlap);
 					}
 					else
 					{
-						Array.Copy(ps_out, ps_ifft1, windowLength);
+						Array.Copy(window, currentWindow, windowLength);
 
 						for (int i = 0; i < windowOverlap; i++)
 						{
 							// Linear cross-fade: the new window fades in while the kept tail of
 							// the previous window fades out, over windowOverlap samples.
-							ps_ifft1[i] = ps_ifft1[i] * (i / (double)windowOverlap) + ps_temp3[windowLength - windowOverlap + i] * ((windowOverlap - i) / (double)windowOverlap);
+							currentWindow[i] = currentWindow[i] * (i / (double)windowOverlap) + previousWindow[windowLength - windowOverlap + i] * ((windowOverlap - i) / (double)windowOverlap);
 						}
 
-						queue_updn.Write(ps_ifft1, 0, windowLength - windowOverlap);
+						outputQueue.Write(currentWindow, 0, windowLength - windowOverlap);
 					}
 
 					for (int i = 0; i < windowOverlap; i++)
 					{
-						ibuf1[i] = ibuf1[windowLength - windowOverlap + i];
-						ibuf2[i] = ibuf2[windowLength - windowOverlap + i];
+						tempModulator[i] = tempModulator[windowLength - windowOverlap + i];
+						tempCarrier[i] = tempCarrier[windowLength - windowOverlap + i];
 					}
-					// Rotates the buffers so ps_temp3 holds this window's output, whose tail the
+					// Rotates the buffers so previousWindow holds this window's output, whose tail the
 					// next cross-fade uses.
-					Array.Copy(ps_ifft1, ps_ifft2, ps_ifft1.Length);
-					Array.Copy(ps_temp3, ps_ifft1, ps_ifft1.Length);
-					Array.Copy(ps_ifft2, ps_temp3, ps_ifft1.Length);
+					Array.Copy(currentWindow, swap, currentWindow.Length);
+					Array.Copy(previousWindow, currentWindow, currentWindow.Length);
+					Array.Copy(swap, previousWindow, currentWindow.Length);
 
-					int queueSlices = queue_updn.QueueSizeInSamples() / ifft1.Length;
+					int queueSlices = outputQueue.QueueSizeInSamples() / slice.Length;
 
 					for (int i = 0; (i < queueSlices) && !profile.GetBool("bVocodeStop"); i++)
 					{
-						queue_updn.Read(ifft1);
+						outputQueue.Read(slice);
 
-						ifft2 = QuaviNor.YAPI.Volume(ifft1, volume);
+						scaledSlice = QuaviNor.YAPI.Volume(slice, volume);
 
 						if (profile.GetBool("bLineOut"))
 						{
-							line.write(QuaviNor.YAPI.Double2Byte(ifft2), 0, ifft2.Length * 2);
+							line.write(QuaviNor.YAPI.Double2Byte(scaledSlice), 0, scaledSlice.Length * 2);
 						}
 
 						if (profile.GetBool("bFileSave"))
 						{
-							fileSave.Write(QuaviNor.YAPI.Double2Byte(ifft2), ifft2.Length * 2);
+							fileSave.Write(QuaviNor.YAPI.Double2Byte(scaledSlice), scaledSlice.Length * 2);
 						}
 
-						LineOutBytesWritten += (UInt64)ifft2.Length * 2;
+						LineOutBytesWritten += (UInt64)scaledSlice.Length * 2;
 
 						// Bytes are converted to 100-ns units against the modulator duration;
 						// example: 88,200 bytes at 44,100 Hz is one second.
@@ -420,26 +416,26 @@ namespace QuaviNor.DSP
 				}
 				else
 				{
-					ps_in1 = QuaviNor.YAPI.Int16ToDouble(ibuf1, windowLength);
-					ps_in2 = QuaviNor.YAPI.Int16ToDouble(ibuf2, windowLength);
+					modulatorWindow = QuaviNor.YAPI.Int16ToDouble(tempModulator, windowLength);
+					carrierWindow = QuaviNor.YAPI.Int16ToDouble(tempCarrier, windowLength);
 
-					CookWindow(ps_in1, ps_in2, ps_out, windowLength);
+					CookWindow(modulatorWindow, carrierWindow, window, windowLength);
 
-					Array.Copy(ps_out, ps_ifft1, windowLength);
+					Array.Copy(window, currentWindow, windowLength);
 
 					for (int i = 0; i < windowOverlap; i++)
 					{
-						ps_ifft1[i] = ps_ifft1[i] * (i / (double)windowOverlap) + ps_temp3[windowLength - windowOverlap + i] * ((windowOverlap - i) / (double)windowOverlap);
+						currentWindow[i] = currentWindow[i] * (i / (double)windowOverlap) + previousWindow[windowLength - windowOverlap + i] * ((windowOverlap - i) / (double)windowOverlap);
 					}
 
-					queue_updn.Write(ps_ifft1, 0, r);
+					outputQueue.Write(currentWindow, 0, r);
 				}
-				flag = false;
+				firstWindow = false;
 			}
 
 			// Samples left that did not fill a whole line slice; with none left, an open save file
 			// is closed before returning.
-			int dataLength = queue_updn.QueueSizeInSamples();
+			int dataLength = outputQueue.QueueSizeInSamples();
 			if (dataLength == 0)
 			{
 				if (profile.GetBool("bFileSave"))
@@ -451,21 +447,21 @@ namespace QuaviNor.DSP
 			}
 
 			// Dump final data
-			ifft1 = new double[dataLength];
-			ifft2 = new double[dataLength];
-			queue_updn.Read(ifft1, 0, dataLength);
-			ifft2 = QuaviNor.YAPI.Volume(ifft1, volume);
+			slice = new double[dataLength];
+			scaledSlice = new double[dataLength];
+			outputQueue.Read(slice, 0, dataLength);
+			scaledSlice = QuaviNor.YAPI.Volume(slice, volume);
 
 			if (profile.GetBool("bLineOut"))
 			{
-				line.write(QuaviNor.YAPI.Double2Byte(ifft2), 0, dataLength * 2);
+				line.write(QuaviNor.YAPI.Double2Byte(scaledSlice), 0, dataLength * 2);
 			}
 
 			if (profile.GetBool("bFileSave"))
 			{
-				fileSave.Write(QuaviNor.YAPI.Double2Byte(ifft2), dataLength * 2);
+				fileSave.Write(QuaviNor.YAPI.Double2Byte(scaledSlice), dataLength * 2);
 				fileSave.Close();
-				// Clears the save flag so a later run only plays unless saving is chosen again.
+				// Clears the save firstWindow so a later run only plays unless saving is chosen again.
 				profile.WriteBool("bFileSave", false);
 			}
 
