@@ -62,18 +62,11 @@ namespace QuaviNor
 
 			// A source that cannot be opened or decoded ends the import with an exception for the
 			// caller.
-			try
+			if (fileRead.Open(FileName,
+			   out Format.nAvgBytesPerSec, out Format.nChannels, out Format.nSamplesPerSec,
+			   out Format.wBitsPerSample, out byteStandardLength) != 0)
 			{
-				if (fileRead.Open(FileName,
-				   out Format.nAvgBytesPerSec, out Format.nChannels, out Format.nSamplesPerSec,
-				   out Format.wBitsPerSample, out byteStandardLength) != 0)
-				{
-					throw new System.IO.InvalidDataException(System.IO.Path.GetFileName(FileName) + " cannot be read.");
-				}
-			}
-			catch
-			{
-				throw;
+				throw new System.IO.InvalidDataException(System.IO.Path.GetFileName(FileName) + " cannot be read.");
 			}
 
 			Format.wFormatTag = 1;

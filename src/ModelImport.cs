@@ -67,20 +67,13 @@ namespace QuaviNor
             WAVEFORMATEX winWAVEFORMATEX = new WAVEFORMATEX();
 
             int readSize = 0;
-            try
+            // Open fills the source format fields and readSize, which is the byte count requested
+            // on every read below; a source it cannot open or decode ends the import with an
+            // exception for the caller.
+            if (fileReader.Open(sModelFileToRead, out winWAVEFORMATEX.nAvgBytesPerSec, out winWAVEFORMATEX.nChannels,
+                out winWAVEFORMATEX.nSamplesPerSec, out winWAVEFORMATEX.wBitsPerSample, out readSize) != 0)
             {
-                // Open fills the source format fields and readSize, which is the byte count
-                // requested on every read below; a source it cannot open or decode ends the import
-                // with an exception for the caller.
-                if (fileReader.Open(sModelFileToRead, out winWAVEFORMATEX.nAvgBytesPerSec, out winWAVEFORMATEX.nChannels,
-                    out winWAVEFORMATEX.nSamplesPerSec, out winWAVEFORMATEX.wBitsPerSample, out readSize) != 0)
-                {
-                    throw new InvalidDataException(Path.GetFileName(sModelFileToRead) + " cannot be read.");
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                throw new InvalidDataException(Path.GetFileName(sModelFileToRead) + " cannot be read.");
             }
             winWAVEFORMATEX.wFormatTag = 1;
             // For example, 2 channels of 16 bits give 4 bytes per frame; format tag 1 is PCM.
